@@ -4,15 +4,14 @@ using System.Runtime.Serialization;
 namespace HOPE.Types
 {
     [Serializable]
-    [DataContract]
-    public class NumericQuestion : EFormItem
+    public partial class NumericQuestion
     {
         /// <summary>
         /// low and high are decimal, so values like 0.1 keep their exact digits over the wire.
         /// </summary>
         [DataMember] public decimal low;
         [DataMember] public decimal high;
-        [DataMember] public Code unit;
+        [DataMember] public new Code unit;
     }
 
     /// <summary>

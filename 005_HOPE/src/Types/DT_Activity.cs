@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.Serialization;
 using HOPE.Util;
-using HOPE.Data.Support;
 
 namespace HOPE.Types
 {

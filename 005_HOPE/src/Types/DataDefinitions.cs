@@ -87,6 +87,11 @@ namespace HOPE.Types
 		{
 
 		}
+
+		public EFormAnswer(EFormAnswer src) : base(src)
+		{
+			prefix = src?.prefix;
+		}
     }
 
     [Serializable, DataContract] public class EFormCodeAnswer : EFormAnswer
@@ -96,6 +101,13 @@ namespace HOPE.Types
         public EFormCodeAnswer(Code query) : base(query)
 		{
         }
+
+        public EFormCodeAnswer(EFormCodeAnswer src) : base(src)
+		{
+			values = src?.values?.Select(Code.Clone).ToArray();
+        }
+
+        public override ObservationValue Clone() => new EFormCodeAnswer(this);
 
         /// <summary>
         /// Starts the answer with exactly one chosen option.
@@ -141,6 +153,13 @@ namespace HOPE.Types
 
 		}
 
+		public EFormStringAnswer(EFormStringAnswer src) : base(src)
+		{
+			value = src?.value;
+		}
+
+        public override ObservationValue Clone() => new EFormStringAnswer(this);
+
         public EFormStringAnswer(Code code, string value) : base(code)
 		{
             Set(code, value);
@@ -175,6 +194,16 @@ namespace HOPE.Types
         public EFormNumericAnswer(Code code) : base(code)
 		{
         }
+
+        public EFormNumericAnswer(EFormNumericAnswer src) : base(src)
+		{
+			stringValue = src?.stringValue;
+			numValue = src?.numValue ?? 0;
+			hasNumValue = src?.hasNumValue ?? false;
+			unit = src?.unit?.Clone();
+        }
+
+        public override ObservationValue Clone() => new EFormNumericAnswer(this);
 
         public EFormNumericAnswer(Code code, decimal val, Code unit = null, string format = "G") : base(code)
 		{

@@ -10,15 +10,13 @@ namespace HOPE.Types
 	/// Base of every form element. The expression fields hold text that is evaluated elsewhere to
 	/// decide validity, enabled state, read-only state and submittability.
 	/// </summary>
-	[DataContract] public class EFormItem
+	public partial class EFormItem
 	{
-        [DataMember] public Code code;
         /// <summary>
         /// Expression constraining what are valid input
         /// </summary>
         [DataMember] public string validation;
         [DataMember] public string unit;
-        [DataMember] public NameValuePair[] layout;
         [DataMember] public string style;
         [DataMember] public string align;
         [DataMember] public bool show;
@@ -39,23 +37,6 @@ namespace HOPE.Types
         [DataMember] public string calculations;
         [DataMember] public string script;
         [DataMember] public string[] comments;
-    }
-
-    /// <summary>
-    /// A container for questions (for managament)
-    /// </summary>
-    [DataContract] public class EFormSection : EFormItem
-    {
-        /// <summary>
-        /// Section children can be any item kind, but EForm.Questions yields only the three
-        /// question types among them.
-        /// </summary>
-        [DataMember] public EFormItem[] items;
-    }
-
-    [DataContract] public class EFormPage : EFormItem
-    {
-        [DataMember] public EFormSection[] sections;
     }
 
     /// <summary>
@@ -98,12 +79,12 @@ namespace HOPE.Types
     {
         [DataMember] public Code[] alternatives;
     }
-    [DataContract] public class StringQuestion : Question
+    [DataContract] public partial class StringQuestion : Question
     {
         [DataMember] public int maxlen;
     }
 
-    [DataContract] public class NumericQuestion : Question
+    [DataContract] public partial class NumericQuestion : Question
     {
         [DataMember] public decimal min = 0;
         [DataMember] public decimal max = 0;
@@ -122,7 +103,7 @@ namespace HOPE.Types
 
     [DataContract] public class Label : EFormItem
     {
-        [DataMember] public string text;
+        [DataMember] public new string text;
     }
 
 	/// <summary>

@@ -42,6 +42,8 @@ namespace HOPE.Types
             entered_in_error,
             [EnumMember]
             unknown,
+            [EnumMember]
+            planned,
         }
         [DataMember]
         public Status status;

@@ -17,7 +17,7 @@ namespace HOPE.Types
     [KnownType(typeof(NumericQuestion))]
     [KnownType(typeof(EFormText))]
     [KnownType(typeof(EFormImage))]
-    public abstract class EFormItem
+    public abstract partial class EFormItem
     {
         /// <summary>
         /// LOINC for standardized items, maybe be nullified
@@ -70,7 +70,8 @@ namespace HOPE.Types
     }
 
     /// <summary>
-    /// Represents a collection of items for the same purpose within a page
+    /// Represents a collection of items for the same purpose within a page.
+    /// A container for questions (for managament)
     /// </summary>
     [Serializable]
     [DataContract]
@@ -79,6 +80,8 @@ namespace HOPE.Types
         /// <summary>
         /// Items must be one of the KnownType subclasses declared on EFormItem.
         /// DataContractSerializer rejects any other subclass.
+        /// Section children can be any item kind, but EForm.Questions yields only the three
+        /// question types among them.
         /// </summary>
         [DataMember]
         public EFormItem[] items;
@@ -110,8 +113,7 @@ namespace HOPE.Types
     /// An edit field where the answer is a string
     /// </summary>
     [Serializable]
-    [DataContract]
-    public class StringQuestion : EFormItem
+    public partial class StringQuestion
     {
     }
 }

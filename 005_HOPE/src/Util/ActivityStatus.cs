@@ -20,7 +20,7 @@ namespace HOPE.Util
 		{			
 			// Assumes undefined and canceled are the lowest and highest members. Unmatched input
 			// gives undefined.
-			for (Activity.Status s = Activity.Status.undefined; s <= Activity.Status.canceled; s++) 
+			for (Activity.Status s = Activity.Status.undefined; s <= Activity.Status.cancelled; s++) 
 				if (status == ToCode(s)) return s;
 
 			return Activity.Status.undefined;

@@ -19,7 +19,7 @@ namespace HOPE.Util
 		{
 			// Tries single through subscription in numeric order. Unmatched input falls back to
 			// single.
-			for (Activity.Type t = Activity.Type.single; t <= Activity.Type.subscription; t++) 
+			for (Activity.Type t = Activity.Type.single; t <= Activity.Type.recurring; t++) 
 				if (type == ToCode(t)) return t;
 			return Activity.Type.single;
 		}

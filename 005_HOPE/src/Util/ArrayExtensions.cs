@@ -19,14 +19,14 @@ public static class ArrayExtensions {
 		return (list!=null) ? (IndexOf(list,obj) >= 0) : false;
 	}
 
-	public static T Find<T>(T[] array, Predicate<T> match) {
+	public static T Find<T>(this T[] array, Predicate<T> match) {
 		if (array != null)
 			return Array.Find(array,match);
 		else
 			return default(T);
 	}
 
-	public static T[] FindAll<T>(T[] array, Predicate<T> match) {
+	public static T[] FindAll<T>(this T[] array, Predicate<T> match) {
 		if (array!=null)
 			return Array.FindAll(array,match);
 		else
@@ -46,7 +46,7 @@ public static class ArrayExtensions {
 		return false;
 	}
 
-	public static bool IsNullOrEmpty<T>(ICollection<T> list) {
+	public static bool IsNullOrEmpty<T>(this ICollection<T> list) {
 		return (list==null || list.Count==0);
 	}
 

@@ -35,7 +35,7 @@ namespace HOPE.Util
         }
 
         [Obsolete("Use ToSeparatedString")]
-        public static string ToCommaString<T>(IList<T> arr)
+        public static string ToCommaString<T>(this IList<T> arr)
         { return ToSeparatedString<T>(arr); }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace HOPE.Util
             return ret;
         }
 
-        public static string Safe(string s)
+        public static string Safe(this string s)
         {
             return s ?? "-";
         }
@@ -80,7 +80,7 @@ namespace HOPE.Util
         /// <summary>
         /// Swedish only for LanguageCodes.sv; any other language gets English.
         /// </summary>
-        public static string YesNo(bool val, Code language)
+        public static string YesNo(this bool val, Code language)
         {
             if (language == LanguageCodes.sv)
                 return val ? "Ja" : "Nej";

@@ -5,9 +5,9 @@ namespace HOPE.Util
     /// <summary>
     /// Iterators are deferred, so the null check happens on first enumeration, not at the call.
     /// </summary>
-    public class NullSafe
+    public static class NullSafe
     {
-        public static IEnumerable<T> Items<T>(IEnumerable<T> list)
+        public static IEnumerable<T> Items<T>(this IEnumerable<T> list)
         {
             if (list != null)
             {
@@ -15,7 +15,7 @@ namespace HOPE.Util
             }
         }
 
-        public static IEnumerable<T> ExistingItems<T>(IEnumerable<T> list)
+        public static IEnumerable<T> ExistingItems<T>(this IEnumerable<T> list)
         {
             // Drops null elements. For non-nullable value types every element passes.
             foreach (var k in Items(list)) if (k != null) yield return k;

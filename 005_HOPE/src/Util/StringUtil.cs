@@ -8,14 +8,14 @@ namespace HOPE.Util
         /// <summary>
         /// Never returns null: a null null_string falls back to "".
         /// </summary>
-        public static string ToString(string s, string null_string = "")
+        public static string ToString(this string s, string null_string = "")
         { return s ?? (null_string ?? ""); }
 
         /// <summary>
         /// 7 gives "7" with the default format and "07" with "00". A missing value returns
         /// null_string as given, which may be null.
         /// </summary>
-        public static string ToString(int? i, string null_string = "", string format = "0")
+        public static string ToString(this int? i, string null_string = "", string format = "0")
         { return i.HasValue ? i.Value.ToString( format) : null_string; }
 
         public static string ToString(double? x, string null_string, string format)
@@ -27,7 +27,7 @@ namespace HOPE.Util
         /// A null actual never matches, not even an empty pattern. An empty pattern matches any
         /// non-null text. Case folding uses the current culture.
         /// </summary>
-        public static bool ContainsCaseInsensitive(string actual, string pattern)
+        public static bool ContainsCaseInsensitive(this string actual, string pattern)
         {
             bool ret = false;
             if (actual != null)

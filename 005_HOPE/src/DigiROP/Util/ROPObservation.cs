@@ -424,7 +424,7 @@ namespace DigiROP.Util
             else return "-";
         }
 
-        public static string ToStringNumRel(DateTime? local_dt, DateTime local_today, bool include_time = false, bool future = false)
+        public static string ToStringNumRel(this DateTime? local_dt, DateTime local_today, bool include_time = false, bool future = false)
         {
             if (local_dt != null)
             {

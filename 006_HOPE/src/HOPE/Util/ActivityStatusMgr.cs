@@ -22,13 +22,13 @@ namespace HOPE.Util
 			if (x.status == Activity.Status.completed)
 				return color_completet;
 			else 
-			if (x.status == Activity.Status.active)
+			if (x.status == Activity.Status.in_progress)
 				return color_in_progress;
 			else
 			if (x.status == Activity.Status.cancelled)
 				return color_cancelled;
 			else 
-			if (x.status == Activity.Status.booked)
+			if (x.status == Activity.Status.scheduled)
 			{
 				// Checked in order; the windows do not overlap. A start 30 minutes away is coming
 				// up, and one 10 minutes ago is ready.
@@ -47,13 +47,13 @@ namespace HOPE.Util
 			if (x.status == Activity.Status.completed)
 				return "Completed";
 			else 
-			if (x.status == Activity.Status.active)
+			if (x.status == Activity.Status.in_progress)
 				return "In progress";
 			else
 			if (x.status == Activity.Status.cancelled)
 				return "Cancelled";
 			else 
-			if (x.status == Activity.Status.booked)
+			if (x.status == Activity.Status.scheduled)
 			{
 				if (is_coming_up(x))
 					return "in " + time_text(minutes_left(x));
@@ -142,15 +142,15 @@ namespace HOPE.Util
 		public static Activity.Status ObservationStatusToActivityStatus(HOPE.Types.Observation.Status stat)
 		{
 			if (stat == Observation.Status.planned)
-				return Activity.Status.booked;
+				return Activity.Status.scheduled;
 			if (stat == Observation.Status.registered)
-				return Activity.Status.active;
+				return Activity.Status.in_progress;
 			if (stat == Observation.Status.final)
 				return Activity.Status.completed;
 			if (stat == Observation.Status.cancelled)
 				return Activity.Status.cancelled;
-			// Any observation status not listed maps to unsupported.
-			return Activity.Status.unsupported;
+			// Any observation status not listed maps to undefined.
+			return Activity.Status.undefined;
 		}
 	}
 }

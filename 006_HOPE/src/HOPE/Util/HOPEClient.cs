@@ -118,7 +118,7 @@ namespace HOPE.Util
 		/// <summary>
 		/// With no reply yet the status reads as Pending instead of failing.
 		/// </summary>
-		public AuthenticationReply.Status AuthenticationStatus { get { return AuthenticationReply != null ? AuthenticationReply.status : AuthenticationReply.Status.Pending; } }
+		public AuthenticationReply.Status AuthenticationStatus { get { return AuthenticationReply != null ? AuthenticationReply.status : AuthenticationReply.Status.Other; } }
 
 		//Client Active Cache clearnin
 		public virtual void Reset()

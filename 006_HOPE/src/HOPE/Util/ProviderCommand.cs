@@ -18,7 +18,7 @@ namespace HOPE.Util
 		public virtual void TrySetArgs( ref NameValuePair[] args, string name, string value)
 		{
 			// A null or empty value leaves args unchanged, so an earlier value survives.
-			if (!string.IsNullOrEmpty(value)) args.Set(name, value);
+			if (!string.IsNullOrEmpty(value)) NameValuePair.Set(ref args, name, value);
 		}
 	}
 
