@@ -3,16 +3,15 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 
-using HOPE.Win;
 using System.Xml.Serialization;
 using System.Xml;
 
 namespace DigiROP_win
 {
-    public class DigiROP_XMLUtil
+    public static class DigiROP_XMLUtil
     {
         //https://stackoverflow.com/questions/27174569/how-can-you-make-xml-serialized-with-xmlserializer-user-readable
-        static public string ToReadable(string xml)
+        static public string ToReadable(this string xml)
         {
             using (var sr = new StringReader(xml))
             using (var xmlReader = XmlReader.Create(sr))
@@ -46,7 +45,7 @@ namespace DigiROP_win
         /// id="7" gives "id", 18 spaces, then "   : 7". Longer labels are not cut. Null data writes
         /// the label alone.
         /// </summary>
-        static protected void TryAppend(System.Text.StringBuilder sb, string label, object data, string indent = "")
+        static private void TryAppend(System.Text.StringBuilder sb, string label, object data, string indent = "")
         {
             label = label.PadRight(20);
             sb.Append(label);

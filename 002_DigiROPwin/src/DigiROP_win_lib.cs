@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using HOPE.Types;
 using HOPE.Util;
 using DigiROP.Util;
-using HOPE.Win.Controls;
-using HOPE.Win;
-using HOPE.Util.BASE;
 
 namespace DigiROP_win
 {
@@ -39,7 +36,7 @@ namespace DigiROP_win
 
                 string tokenFileName = Path.Combine(myAppDataFolder, "Token");
                 
-                var loginMethods = client.GetLoginMethods(LoginRole.practitioner);
+                var loginMethods = client.GetLoginMethods(LoginRole.Practitioner);
 
                 // A login that is neither cancelled nor successful shows the dialog again, so the
                 // loop ends only on Cancel or after patient selection closes.
@@ -91,7 +88,7 @@ namespace DigiROP_win
 
                 var action = patient.RequiredAction();
 
-                if (action == ROPPatient.ActionEnum.NeedInitialExam)
+                if (action == ROPPatient.ActionEnum.FirstExamination)
                 {
                     // The first examination date comes from the algorithm, so only this branch
                     // carries the decision-support disclaimer.
@@ -102,18 +99,18 @@ namespace DigiROP_win
                     noteText1 = "Algorithm for first examination";
                     disclaimer = DisclaimerText1;
                 }
-                else if (action == ROPPatient.ActionEnum.NeedSubsequentExam || action == ROPPatient.ActionEnum.NeedTreatment)
+                else if (action == ROPPatient.ActionEnum.NewExamination || action == ROPPatient.ActionEnum.NewTreatment)
                 {
                     // Requires a last examination with a next activity time; the cast fails
                     // without one.
                     newActivity.start = new Time((DateTime)patient?.LastExamination()?.NextActivityTime());
 
-                    if (action == ROPPatient.ActionEnum.NeedSubsequentExam)
+                    if (action == ROPPatient.ActionEnum.NewExamination)
                     {
                         newActivity.code = HOPEActivityType.AP_Physical_Examination;
                         newActivity.title = "ROP Examination";
                     }
-                    if (action == ROPPatient.ActionEnum.NeedTreatment)
+                    if (action == ROPPatient.ActionEnum.NewTreatment)
                     {
                         newActivity.code = HOPEActivityType.AP_Physical_Treatment;
                         newActivity.title = "ROP Treatment";
@@ -123,11 +120,11 @@ namespace DigiROP_win
 
                 // These warnings are added on top of any branch above. They do not block the
                 // dialog, so a proposal is still shown.
-                if (action == ROPPatient.ActionEnum.ExaminationInProgress)
+                if (action == ROPPatient.ActionEnum.IncompleteExamination)
                 {
                     noteText2 += "Last examination is incomplete!\n";
                 }
-                if (action == ROPPatient.ActionEnum.CareCompleted)
+                if (action == ROPPatient.ActionEnum.Complete)
                 {
                     noteText2 += "Patient is already completed!\n";
                 }

@@ -6,11 +6,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using DigiROP.Util;
 using HOPE.Types;
-using HOPE.Win.Controls;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using HOPE.Util.BASE;
 
 namespace DigiROP_win
 {

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using HOPE.Types;
 using HOPE.Util;
 using DigiROP.Util;
-using HOPE.Win;
-using HOPE.Win.Lib;
-using HOPE.Util.BASE;
 
 namespace DigiROP_win
 {
@@ -94,12 +91,12 @@ namespace DigiROP_win
 
 
         /// <summary>
-        /// NeedTreatment gives red, and only None gives Default. Every other state, including null,
+        /// NewTreatment gives red, and only None gives Default. Every other state, including null,
         /// gives Note, because null compares unequal to None.
         /// </summary>
         static public ROPColorScheme ToColorScheme(ROPPatient.ActionEnum? state)
         {
-            if (state == ROPPatient.ActionEnum.NeedTreatment) return ROPScoreRed;
+            if (state == ROPPatient.ActionEnum.NewTreatment) return ROPScoreRed;
             if (state != ROPPatient.ActionEnum.None) return Note;
 
             return Default;

@@ -128,17 +128,17 @@ namespace DigiROP_win
 				{
 					if (idx == i++) return DigiROPText.ToString(observation?.CalcScore1());
 					var side = SideEnum.Right;
-					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Near));
-					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Near));
-					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Far));
-					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Far));
+					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Nasal));
+					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Nasal));
+					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Temporal));
+					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Temporal));
 					if (idx == i++) return DigiROPText.OptionString(observation.Option(side));
 					if (idx == i++) return DigiROPText.YNString(observation.Haemorrhage(side));
 					side = SideEnum.Left;
-					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Near));
-					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Near));
-					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Far));
-					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Far));
+					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Nasal));
+					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Nasal));
+					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Temporal));
+					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Temporal));
 					if (idx == i++) return DigiROPText.OptionString(observation.Option(side));
 					if (idx == i++) return DigiROPText.YNString(observation.Haemorrhage(side));
 					if (idx == i++)

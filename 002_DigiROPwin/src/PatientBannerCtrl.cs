@@ -1,11 +1,9 @@
 using System.Windows.Forms;
 
 using HOPE.Types;
+using DigiROP_win.Ctrl;
 using HOPE.Util;
-using HOPE.Win.UserControls.CSharp;
 
-using DigiROP.Db;
-using DigiROP.Rules;
 using DigiROP.Util;
 
 
@@ -161,7 +159,7 @@ namespace DigiROP_win
                 {
                     // Only labels whose Name starts with "lbl" are reset, so the fixed captions
                     // keep their text; a new value label needs that prefix to be cleared here.
-                    if( ctrl is Label lbl && lbl.Name.StartsWith( "lbl" ) )
+                    if( ctrl is System.Windows.Forms.Label lbl && lbl.Name.StartsWith( "lbl" ) )
                         lbl.Text = "-";
                 }
             }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using HOPE.Interface;
 using DigiROP.Util;
 using HOPE.Util;
 using HOPE.Types;
@@ -280,7 +279,7 @@ namespace DigiROP_win
 					// Only examinations can open a new booking afterwards, and only when the
 					// patient's required action asks for one.
 					var action = CurrentPatient?.RequiredAction();
-					if (action == ROPPatient.ActionEnum.ScheduleExamination || action == ROPPatient.ActionEnum.ScheduleTreatment)
+					if (action == ROPPatient.ActionEnum.NewExamination || action == ROPPatient.ActionEnum.NewTreatment)
 					{
 						DigiROP_win_lib.CreateNewActivity(UserClient);
 					}
@@ -766,8 +765,8 @@ namespace DigiROP_win
 			StringBuilder sb = new StringBuilder();
 
 			sb.AppendLine($"- {side} eye -");
-			sb.AppendLine(StageString(obs, side, AspectEnum.main));
-			sb.AppendLine(StageString(obs, side, AspectEnum.plus));
+			sb.AppendLine(StageString(obs, side, AspectEnum.Nasal));
+			sb.AppendLine(StageString(obs, side, AspectEnum.Temporal));
 
 			var opt = obs?.Option(side);
 			if (opt != null)

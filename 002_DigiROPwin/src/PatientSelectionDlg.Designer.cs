@@ -408,7 +408,6 @@ namespace DigiROP_win
       this.Controls.Add(this.but_exam_today);
       this.Controls.Add(this.but_serch_all);
       this.Controls.Add(this.but_search_active);
-      this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
       this.Name = "PatientSelectionDlg";
       this.Text = "PatientSelectionDlg";
       this.Load += new System.EventHandler(this.PatientSelectionDlg_Load);

@@ -59,7 +59,7 @@ namespace DigiROP_win
 
     protected void ModelToView()
     {
-      m_list_ctrl.Set(Patients);
+      m_list_ctrl.set(Patients);
       StateToView();
     }
 
@@ -79,7 +79,7 @@ namespace DigiROP_win
         Cursor = Cursors.WaitCursor;
         // The previous hits are dropped before searching. At most 1000 hits are requested.
         Patients.Clear();
-        PatientRegisterStatus status = cb_active_only.Checked ? PatientRegisterStatus.active : PatientRegisterStatus.all;
+        PatientRegisterStatus status = cb_active_only.Checked ? PatientRegisterStatus.active : PatientRegisterStatus.undefined;
         bool today = cb_today_only.Checked;
         // When the location box is unchecked, no location is passed to the search.
         Code location = cb_location.Checked ? m_location_ctrlr.SelectedCode() : null;
@@ -128,7 +128,7 @@ namespace DigiROP_win
                 count++;
                 // Only a final observation yields a completed activity; any other observation
                 // status gives inprogress.
-                new_act.status = obs.status == Observation.Status.final ? Activity.Status.completed : Activity.Status.inprogress;
+                new_act.status = obs.status == Observation.Status.final ? Activity.Status.completed : Activity.Status.in_progress;
                 new_act.start = obs.effective;
                 if (!count_only)
                 {
@@ -270,9 +270,9 @@ namespace DigiROP_win
         // the overview for this one patient.
         switch (BannerDlg.CurrentPatient.RequiredAction())
         {
-          case ROPPatient.ActionEnum.create_exam:
-          case ROPPatient.ActionEnum.create_treat:
-          case ROPPatient.ActionEnum.continue_exam:
+          case ROPPatient.ActionEnum.NewExamination:
+          case ROPPatient.ActionEnum.NewTreatment:
+          case ROPPatient.ActionEnum.IncompleteExamination:
             // The handler ignores its arguments and reads the current list row itself.
             but_new_activity_Click(null, null);
             break;

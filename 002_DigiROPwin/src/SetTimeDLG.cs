@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using HOPE.Util;
 using HOPE.Types;
-using DigiROP_lib;
 using System.Net.Http;
-using DigiROP_lib.PCS;
 using DigiROP_win.Ctrl;
 
 namespace DigiROP_win

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DigiROP.Types;
 using DigiROP.Util;
 using HOPE.Interfaces;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DigiROP.Fhir;
-using DigiROP.Types;
 using HOPE.Interfaces;
 using HOPE.Util;
-using ZALTANO = HOPE.Win.Util;
 
 namespace DigiROP_win
 {

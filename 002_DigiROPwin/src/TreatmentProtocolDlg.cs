@@ -5,7 +5,6 @@ using HOPE.Types;
 using DigiROP_win.Ctrl;
 
 using static HOPE.Util.StringUtil;
-using DigiROP_lib;
 
 namespace DigiROP_win
 {
@@ -51,12 +50,12 @@ namespace DigiROP_win
 
             this.patientBannerCtrl1.Init(BannerDlg.CurrentPatient);
 
-            CodeSystem codes = BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.LEFT);
+            CodeSystem codes = BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.Left);
 
-            this.RightEyeCtrl.Init("RIGHT EYE", this.Obj, HOPE.Types.SideEnum.RIGHT, ROPColors.RightEye, 
-                                    BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.RIGHT));
-            this.LeftEyeCtrl.Init("LEFT EYE", this.Obj, HOPE.Types.SideEnum.LEFT, ROPColors.LeftEye, 
-                                    BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.LEFT));
+            this.RightEyeCtrl.Init("RIGHT EYE", this.Obj, HOPE.Types.SideEnum.Right, ROPColors.RightEye, 
+                                    BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.Right));
+            this.LeftEyeCtrl.Init("LEFT EYE", this.Obj, HOPE.Types.SideEnum.Left, ROPColors.LeftEye, 
+                                    BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.Left));
 
             ModelToView();
         }

@@ -68,7 +68,7 @@ namespace DigiROP_win.Ctrl
             this.ynCtrl_hemmorage.Name = "ynCtrl_hemmorage";
             this.ynCtrl_hemmorage.Size = new System.Drawing.Size(123, 91);
             this.ynCtrl_hemmorage.TabIndex = 9;
-            this.ynCtrl_hemmorage.Value = ((HOPE.Types.Code)(resources.GetObject("ynCtrl_hemmorage.Value")));
+            this.ynCtrl_hemmorage.Value = DigiROP.Util.YNCode.Undefined;
             // 
             // scoreCtrl1
             // 
@@ -114,7 +114,7 @@ namespace DigiROP_win.Ctrl
             this.ynCtrl_notch.Name = "ynCtrl_notch";
             this.ynCtrl_notch.Size = new System.Drawing.Size(123, 91);
             this.ynCtrl_notch.TabIndex = 11;
-            this.ynCtrl_notch.Value = ((HOPE.Types.Code)(resources.GetObject("ynCtrl_notch.Value")));
+            this.ynCtrl_notch.Value = DigiROP.Util.YNCode.Undefined;
             // 
             // SingleEyeProtocolCtrl
             // 

@@ -24,6 +24,12 @@ namespace HOPE.Interfaces
       /// Undefined patient
       /// </summary>
       [EnumMember]
-      undefined
+      undefined,
+
+      /// <summary>
+      /// Planned patient, not yet transferred to the server
+      /// </summary>
+      [EnumMember]
+      Planned
    }
 }

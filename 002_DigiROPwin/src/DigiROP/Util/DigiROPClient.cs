@@ -44,10 +44,10 @@ namespace DigiROP.Util
         public SessionDescriptor Session { get { return m_authenticationReply?.session; } }
         public ActorRef UserRef { get { return Session?.userRef; } }
         /// <summary>
-        /// With no reply yet, the status reads as FAILED.
+        /// With no reply yet, the status reads as Other.
         /// </summary>
-        public AuthenticationReply.Status AuthenticationStatus { get { return m_authenticationReply != null ? m_authenticationReply.status : AuthenticationReply.Status.FAILED; } }
-        public bool IsLoggedIn { get { return AuthenticationStatus == AuthenticationReply.Status.AUTHENTICATED; } }
+        public AuthenticationReply.Status AuthenticationStatus { get { return m_authenticationReply != null ? m_authenticationReply.status : AuthenticationReply.Status.Other; } }
+        public bool IsLoggedIn { get { return AuthenticationStatus == AuthenticationReply.Status.OK; } }
         public string SourceName
         { get; set; } = "";
         public string Token { get; set; } = "";
@@ -163,7 +163,7 @@ namespace DigiROP.Util
         /// </summary>
         public CodeSystem TreatmentCodes(SideEnum side)
         {
-            CodeableConcept s = (side == SideEnum.LEFT) ?
+            CodeableConcept s = (side == SideEnum.Left) ?
                   new CodeableConcept("ZXA05", "Left side") :
                   new CodeableConcept("ZXA00", "Right side");
 
@@ -246,9 +246,9 @@ namespace DigiROP.Util
                 Actor user = m_server.GetUser(CurrentCtx, r);
                 LocationCode = Code.Create(user?.GetExtension("HOPE.Location", null), "");
             }
-            // The reply is stored whatever its status. Only AUTHENTICATED counts as success, so
+            // The reply is stored whatever its status. Only OK counts as success, so
             // IsLoggedIn and this result agree.
-            return m_authenticationReply?.status == AuthenticationReply.Status.AUTHENTICATED;
+            return m_authenticationReply?.status == AuthenticationReply.Status.OK;
         }
 
         public Code[] GetLoginMethods(LoginRole role)
@@ -428,12 +428,12 @@ namespace DigiROP.Util
             // A new activity starts as a draft task by the current user, dated now, with no
             // notifications and no plan.
             Activity a = new Activity();
-            a.type = Activity.Type.TASK;
+            a.type = Activity.Type.single;
             a.author = UserRef;
             a.notifications = new Activity.Notification[0];
             a.plan = null;
             a.code = code;
-            a.status = Activity.Status.DRAFT;
+            a.status = Activity.Status.not_started;
             a.start = new Time(TimeConverter.Now);
             a.title = "";
             return a;
