@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using HOPE.Types;
+
+namespace DigiROP_win.Ctrl
+{
+    // SKELETON: to be implemented
+    public class OptionCtrl : UserControl
+    {
+        public void Init(string title, Code value) { }
+        public Code Value { get; set; }
+        public void Select(Code value) { }
+    }
+}
