@@ -35,7 +35,6 @@ namespace ZALTANO
             // 
             // but_cancel
             // 
-            this.but_cancel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("but_cancel.BackgroundImage")));
             this.but_cancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.but_cancel.FlatAppearance.BorderColor = System.Drawing.Color.White;
             this.but_cancel.FlatAppearance.BorderSize = 0;
