@@ -10,10 +10,15 @@ namespace HOPE.Util
 	{
 		public static TimeZoneInfo UTCTimeZone = TimeZoneInfo.Utc;
 		/// <summary>
-		/// Resolved on first use of the type; the host must know this zone id or type
-		/// initialization throws.
+		/// Resolved on first use of the type. Hosts without Windows zone ids (Mono on Linux) know
+		/// the zone as Europe/Stockholm.
 		/// </summary>
-		public static TimeZoneInfo SETTimeZone = TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
+		public static TimeZoneInfo SETTimeZone = FindSETTimeZone();
+		static TimeZoneInfo FindSETTimeZone()
+		{
+			try { return TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time"); }
+			catch (TimeZoneNotFoundException) { return TimeZoneInfo.FindSystemTimeZoneById("Europe/Stockholm"); }
+		}
 		public const string SETTimeZoneId = "W. Europe Standard Time";
 		public const string TerritoryCode = "SE";
 
