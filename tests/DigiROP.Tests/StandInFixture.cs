@@ -1,0 +1,44 @@
+using System.Net;
+using System.Net.Sockets;
+using DigiROP.Util;
+using HOPE.Util;
+using HOPEServer;
+
+namespace DigiROP.Tests
+{
+    /// <summary>
+    /// The stand-in HOPE server (stubs/HOPEServer), started once per test run on a free loopback
+    /// port and left running until the test process ends; tests that need a server share it.
+    /// </summary>
+    public static class StandIn
+    {
+        static StandInServer s_server;
+        static string s_urlRoot;
+
+        public static StandInServer Server { get { Start(); return s_server; } }
+        public static string UrlRoot { get { Start(); return s_urlRoot; } }
+
+        static void Start()
+        {
+            lock (typeof(StandIn))
+            {
+                if (s_server != null) return;
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                s_urlRoot = "http://127.0.0.1:" + port + "/HOPE_svc/";
+                s_server = StandInServer.Start(s_urlRoot, "DIGIROP");
+            }
+        }
+
+        /// <summary>A DigiROPClient on ProxyMgr proxies to the stand-in, as the program makes it; not logged in.</summary>
+        public static DigiROPClient NewClient()
+        {
+            var proxies = new ProxyMgr(UrlRoot);
+            proxies.Open();
+            var config = new DigiROPClientConfig { UrlRoot = UrlRoot, Provider = "digirop" };
+            return new DigiROPClient(proxies.Proxies.DigiROPServer, proxies.Proxies.OrganizationServer, config);
+        }
+    }
+}
