@@ -110,8 +110,8 @@ namespace DigiROP_win
 
 					// The x axis is in days. These values set the narrowest range, points outside
 					// it widen the range, and 3 days of margin are added on each side.
-					double minX = new Age(31).TotalDays;
-					double maxX = new Age(42).TotalDays;
+					double minX = new Age(31, 0).TotalDays;
+					double maxX = new Age(42, 0).TotalDays;
 
 					minX = scoreR.MinX(minX);
 					minX = scoreL.MinX(minX);
