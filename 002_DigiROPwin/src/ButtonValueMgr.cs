@@ -80,5 +80,38 @@ namespace DigiROP_win {
          // Returns null when the button was never added.
          return Find(n => n.B == b);
       }
+
+      /// <summary>
+      /// Colours every button from the model: the selected one (tags compared with Equals, as
+      /// Code overrides it) with its own or the manager's selected scheme, the others neutral,
+      /// all of them disabled while the manager is disabled. The panel takes the selected
+      /// button's panel scheme.
+      /// </summary>
+      protected void ModelToView() {
+         ButtonTag<T> selected = null;
+         foreach (ButtonTag<T> n in this) {
+            bool is_selected = HasSelected && m_selected.Equals(n.Tag);
+            if (is_selected)
+               selected = n;
+
+            if (!enabled)
+               Disabled_ButtonCol.Apply(n.B);
+            else if (is_selected)
+               (n.Selected_ButtonCol ?? Selected_ButtonCol).Apply(n.B);
+            else
+               ROPColorScheme.ButtonNeutral.Apply(n.B);
+         }
+
+         if (selected != null)
+            (selected.Selected_PanelCol ?? Selected_PanelCol).Apply(Panel);
+         else
+            ROPColorScheme.ButtonNeutral.Apply(Panel);
+      }
+
+      protected void but_click(object sender, EventArgs e) {
+         // Every button here was added through Add, so Find always succeeds.
+         Selected = Find((Button)sender).Tag;
+         Click?.Invoke(this, e);
+      }
    }
 }
