@@ -1,11 +1,27 @@
 using System;
+using HOPE.Util;
+using DigiROP.Util;
 
 namespace DigiROP_win
 {
-    // SKELETON: to be implemented
     static class Program
     {
+        /// <summary>
+        /// Reads hope.ini beside the program, connects to the HOPE server at hope.UrlRoot and runs
+        /// login and patient selection. Run shows any failure, a missing server included.
+        /// </summary>
         [STAThread]
-        static void Main() { }
+        static void Main()
+        {
+            DigiROPClientConfig config = new DigiROPClientConfig();
+
+            ProxyMgr proxyMgr = new ProxyMgr(config.UrlRoot);
+            proxyMgr.Open();
+
+            DigiROPClient client = new DigiROPClient(proxyMgr.Proxies.DigiROPServer, proxyMgr.Proxies.OrganizationServer, config);
+
+            TabletPCMode.SetDefault();
+            DigiROP_win_lib.Run(client);
+        }
     }
 }
