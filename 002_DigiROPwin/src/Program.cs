@@ -13,6 +13,10 @@ namespace DigiROP_win
         [STAThread]
         static void Main()
         {
+            // Server calls block the UI thread until they return. Under Mono the WCF client
+            // finishes a call on the thread's synchronization context, so windows must install none.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+
             DigiROPClientConfig config = new DigiROPClientConfig();
 
             ProxyMgr proxyMgr = new ProxyMgr(config.UrlRoot);
