@@ -13,5 +13,5 @@ export FONTCONFIG_FILE="$PWD/002_DigiROPwin/fonts.conf"
 if [ -n "$DISPLAY" ]; then
   mono 002_DigiROPwin/bin/Debug/net48/DigiROP_win.exe
 else
-  xvfb-run -a -s "-screen 0 1400x900x24" mono 002_DigiROPwin/bin/Debug/net48/DigiROP_win.exe
+  xvfb-run -a -s "-screen 0 1920x1200x24" mono 002_DigiROPwin/bin/Debug/net48/DigiROP_win.exe
 fi
