@@ -503,8 +503,6 @@ namespace DigiROP_win
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
 		{
 
-			// Mono raises this while the constructor clears the designer's tabs, with none selected.
-			if (tabControl1.SelectedIndex < 0) return;
 			// Tab index maps to Patients by position, because the tabs are built in list order.
 			UserClient.SetCurrentPatientHdl(Patients[tabControl1.SelectedIndex]);
 			// The viewer is switched to the blank id before the next patient is shown.
