@@ -152,12 +152,25 @@ namespace DigiROP_win
             
             try
             {
-                System.Diagnostics.Process.Start(url);
+                ShellOpen(url);
             }
             catch (System.Exception)
             {
                 
             }
+        }
+
+        /// <summary>
+        /// Opens a web address or file with the program the desktop associates with it, as
+        /// Process.Start does on Windows. Mono's Process.Start (6.8, as Debian builds it) starts only
+        /// programs and fails on an address or a document, so on Linux it starts the desktop's opener
+        /// xdg-open with the target.
+        /// </summary>
+        static public System.Diagnostics.Process ShellOpen(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+            return System.Diagnostics.Process.Start(target);
         }
 
         /// <summary>

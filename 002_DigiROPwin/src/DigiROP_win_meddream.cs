@@ -44,7 +44,7 @@ namespace DigiROP_win
             {
                 var medicolleUrl = GetUrl(cnMedicolleID);
                 medicolleUrl += $"?token={token}";
-                m_retcam_process = System.Diagnostics.Process.Start(medicolleUrl);
+                m_retcam_process = DigiROP_win_lib.ShellOpen(medicolleUrl);
             } 
         }
 

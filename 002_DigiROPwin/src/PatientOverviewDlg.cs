@@ -34,6 +34,9 @@ namespace DigiROP_win
 			
 			this.m_list_ctrler.OnSelected += OnSelected;
 
+			// Mono raises SelectedIndexChanged while the tabs are rebuilt (Windows does not before the
+			// window exists), and Patients[-1] throws; the handler is attached once the tabs stand.
+			tabControl1.SelectedIndexChanged -= tabControl1_SelectedIndexChanged;
 			tabControl1.TabPages.Clear();
 			foreach(var patient in Patients)
 			{
@@ -43,6 +46,7 @@ namespace DigiROP_win
 				this.tabControl1.TabPages.Add(pg);
 			}
 			tabControl1.SelectedIndex = 0;
+			tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
 			// The current patient must be set before ModelToView reads CurrentPatient. An empty
 			// patients list throws here.
 			UserClient.SetCurrentPatientHdl(Patients[0]);
@@ -85,6 +89,11 @@ namespace DigiROP_win
 			{
 				this.but_swedrop.ForeColor = ROPColors.RightEye;
 			}	
+			else
+			{
+				// The designer's colour, for an unmarked patient after SW+ or a tab switch.
+				this.but_swedrop.ForeColor = System.Drawing.SystemColors.Window;
+			}
 			
 			DrawScore();
 			StateToView();
@@ -871,7 +880,7 @@ namespace DigiROP_win
 
 						// Start happens before m_retcam_pnr is updated, so a failed start leaves
 						// the previous id in place. The catch swallows the failure.
-						m_retcam_process = System.Diagnostics.Process.Start(path);
+						m_retcam_process = DigiROP_win_lib.ShellOpen(path);
 
 						m_retcam_pnr = id;
 					}

@@ -50,7 +50,7 @@ namespace DigiROP_win
             }
 
             // Opens the file with whatever program the shell associates with .txt.
-            System.Diagnostics.Process.Start(m_tmp_file);
+            DigiROP_win_lib.ShellOpen(m_tmp_file);
         }
 
         private void but_to_clipboard_Click(object sender, EventArgs e)
