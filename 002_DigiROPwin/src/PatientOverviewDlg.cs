@@ -89,6 +89,11 @@ namespace DigiROP_win
 			{
 				this.but_swedrop.ForeColor = ROPColors.RightEye;
 			}	
+			else
+			{
+				// The designer's colour, for an unmarked patient after SW+ or a tab switch.
+				this.but_swedrop.ForeColor = System.Drawing.SystemColors.Window;
+			}
 			
 			DrawScore();
 			StateToView();
@@ -875,7 +880,7 @@ namespace DigiROP_win
 
 						// Start happens before m_retcam_pnr is updated, so a failed start leaves
 						// the previous id in place. The catch swallows the failure.
-						m_retcam_process = System.Diagnostics.Process.Start(path);
+						m_retcam_process = DigiROP_win_lib.ShellOpen(path);
 
 						m_retcam_pnr = id;
 					}
