@@ -1,7 +1,7 @@
 #!/bin/sh
 # Starts the stand-in HOPE server (stubs/HOPEServer) on 127.0.0.1:8731, then DigiROP win.
 # Without a display (no DISPLAY set) the program runs under Xvfb.
-# Needs the .NET SDK and Mono: apt-get install -y mono-complete xvfb fonts-liberation
+# Needs the .NET SDK and Mono: apt-get install -y mono-complete xvfb fonts-liberation xdg-utils
 cd "$(dirname "$0")"
 [ -f 002_DigiROPwin/bin/Debug/net48/DigiROP_win.exe ] && [ -f stubs/HOPEServer/bin/Debug/net48/HOPEServer.exe ] ||
   dotnet build DigiROP.sln || exit 1
