@@ -34,6 +34,9 @@ namespace DigiROP_win
 			
 			this.m_list_ctrler.OnSelected += OnSelected;
 
+			// The designer's tabs are replaced by one per patient. Mono raises SelectedIndexChanged
+			// while tabs are removed (index -1), so the handler is detached meanwhile.
+			tabControl1.SelectedIndexChanged -= tabControl1_SelectedIndexChanged;
 			tabControl1.TabPages.Clear();
 			foreach(var patient in Patients)
 			{
@@ -42,6 +45,7 @@ namespace DigiROP_win
 				pg.Controls.Add(ctrl);
 				this.tabControl1.TabPages.Add(pg);
 			}
+			tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
 			tabControl1.SelectedIndex = 0;
 			// The current patient must be set before ModelToView reads CurrentPatient. An empty
 			// patients list throws here.

@@ -83,7 +83,13 @@ namespace HOPEServer
         #endregion
 
         #region Patients
-        public Patient Save(Context ctx, Patient patient) => S.SavePatient(patient).patient;
+        /// <summary>Stamps the patient's history with the session's user and the time, as the list's CSV export reads it.</summary>
+        public Patient Save(Context ctx, Patient patient)
+        {
+            var user = S.Sessions.TryGetValue(ctx?.sessionId ?? "", out var s) ? (s.Token == null ? S.User : S.Tokens.TryGetValue(s.Token, out var u) ? u : null) : null;
+            patient.history = new ReferencedObject.History { registeredBy = user?.ToRef<PractitionerRef>(), time = DateTime.Now };
+            return S.SavePatient(patient).patient;
+        }
         public void Remove(Context ctx, PatientRef patient) => S.Patients.Remove(patient?.guid ?? "");
         public ROPPatient Lookup(Context ctx, PatientRef patient) => S.Find(patient?.guid);
         Patient IPatientRegisterServer.Lookup(Context ctx, PatientRef patient) => S.Find(patient?.guid)?.patient;
