@@ -108,7 +108,10 @@ namespace DigiROP.Tests
                 Ui.Get<TextBox>(d, "txt_ga_weeks").Text = "25";
                 Ui.Get<TextBox>(d, "txt_ga_days").Text = "3";
                 Ui.Get<TextBox>(d, "txt_bw").Text = "720";
+                Ui.Get<ZALTANO.DatePicker2>(d, "datePicker_birth").SetValue(new DateTime(2026, 12, 1));
+                Ui.Get<YNCtrl>(d, "ynCtrl_multiple_birth").Value = YNCode.Yes;
                 Ui.Get<YNCtrl>(d, "ynCtrl_nec").Value = YNCode.Yes;
+                Ui.Get<ZALTANO.ComboCtrler<Code>>(d, "m_ivh_ctrlr").SetSelectedItem(IVHStageCode.Stage_2);
                 Ui.Get<ZALTANO.CodeSystemComboCtrler>(d, "m_location_ctrlr").SetSelectedItem(client.LocationCode);
                 Ui.Get<CheckBox>(d, "cb_home_care").Checked = true;
                 Ui.Call(d, "but_save_exit_Click");
@@ -121,7 +124,10 @@ namespace DigiROP.Tests
             Assert.Equal(new Age(25, 3).TotalDays, p.GestationalAge.TotalDays);
             Assert.Equal(720, p.BirthWeight);
             Assert.Equal((int)Math.Round(client.CalcPrediction(720, Gender.female, new Age(25, 3)).Value), p.Prediction);
+            Assert.Equal(new DateTime(2026, 12, 1), p.patient.birthDate.ToDateTime());
+            Assert.True(p.MultipleBirth);
             Assert.Equal(YNCode.Yes, p.NEC);
+            Assert.Equal(IVHStageCode.Stage_2, p.IVH);
             Assert.True(p.HomeCare);
             Assert.True(p.patient.active);
             Assert.Contains(family, Rows(dlg, 2));
