@@ -14,12 +14,6 @@ namespace DigiROP.Tests
     /// <summary>The patient list (PatientSelectionDlg) and the patient record (EditPatientDlg) on the stand-in.</summary>
     public class PatientListTests
     {
-        static PatientListTests()
-        {
-            // Before the first window: as Program.Main, no synchronization context for the WCF client to wait on.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
         static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>A personal number yyyymmddnnnn no other test uses.</summary>

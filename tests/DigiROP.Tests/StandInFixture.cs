@@ -12,6 +12,13 @@ namespace DigiROP.Tests
     /// </summary>
     public static class StandIn
     {
+        static StandIn()
+        {
+            // As Program.Main: windows install no synchronization context, on which the WCF client
+            // would wait for itself.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
         static StandInServer s_server;
         static string s_urlRoot;
 

@@ -29,13 +29,6 @@ namespace DigiROP.Tests
             throw new MissingMethodException(owner.GetType().Name, handler);
         }
 
-        static Ui()
-        {
-            // As Program.Main: windows install no synchronization context, on which the WCF client
-            // would wait for itself.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-        }
-
         /// <summary>
         /// Runs body; each window of type T that is shown meanwhile is handed once to answer, which
         /// must close it. Returns how many were answered.
