@@ -34,6 +34,9 @@ namespace DigiROP_win
 			
 			this.m_list_ctrler.OnSelected += OnSelected;
 
+			// Mono raises SelectedIndexChanged while the tabs are rebuilt (Windows does not before the
+			// window exists), and Patients[-1] throws; the handler is attached once the tabs stand.
+			tabControl1.SelectedIndexChanged -= tabControl1_SelectedIndexChanged;
 			tabControl1.TabPages.Clear();
 			foreach(var patient in Patients)
 			{
@@ -43,6 +46,7 @@ namespace DigiROP_win
 				this.tabControl1.TabPages.Add(pg);
 			}
 			tabControl1.SelectedIndex = 0;
+			tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
 			// The current patient must be set before ModelToView reads CurrentPatient. An empty
 			// patients list throws here.
 			UserClient.SetCurrentPatientHdl(Patients[0]);
