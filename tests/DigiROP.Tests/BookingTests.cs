@@ -22,8 +22,7 @@ namespace DigiROP.Tests
             var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName(family, "Eva"), active = true, birthDate = Date.ToDate(birth) });
             rp.GestationalAge = new Age(ga_weeks, 0);
             rp.LocationCode = client.LocationCode;
-            client.SetCurrentPatientHdl(new ROPPatientHdl(rp));
-            client.SaveCurrentPatient();
+            StandIn.Save(client, rp);
             return client;
         }
 

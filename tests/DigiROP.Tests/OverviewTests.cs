@@ -25,9 +25,7 @@ namespace DigiROP.Tests
                 identifier = new Identifier("20261101" + new Random().Next(1000, 9999)), active = true, gender = Gender.male, birthDate = Date.ToDate(DateTime.Today.AddDays(-40)) });
             rp.GestationalAge = new Age(25, 3);
             rp.BirthWeight = 720;
-            var hdl = new ROPPatientHdl(rp);
-            client.SetCurrentPatientHdl(hdl);
-            client.SaveCurrentPatient();
+            var hdl = StandIn.Save(client, rp);
             var obs = new Observation { code = ROPObservationCodes.ROPExamination, effective = client.ProviderNow.AddDays(-1), status = Observation.Status.final,
                                         subject = client.CurrentCtx.subject, performer = client.UserRef, author = client.UserRef };
             obs.SetStage(SideEnum.Right, AspectEnum.Nasal, StageCode.Stage_2);

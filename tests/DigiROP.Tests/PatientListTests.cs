@@ -28,10 +28,7 @@ namespace DigiROP.Tests
             var rp = new ROPPatient(new Patient { name = new HumanName(family, given), identifier = new Identifier(number), identifierDisplay = number.Insert(8, "-"), active = active });
             rp.LocationCode = new Code(location, "HOPE.Location");
             rp.BirthWeight = 720;
-            var hdl = new ROPPatientHdl(rp);
-            client.SetCurrentPatientHdl(hdl);
-            client.SaveCurrentPatient();
-            return hdl;
+            return StandIn.Save(client, rp);
         }
 
         static ROPPatient Stored(string family) => StandIn.Server.Store.Patients.Values.SingleOrDefault(p => p.patient.name?.family == family);

@@ -22,9 +22,7 @@ namespace DigiROP.Tests
                                                   birthDate = Date.ToDate(DateTime.Today.AddDays(-42)) });
             rp.GestationalAge = new Age(26, 0);
             rp.LocationCode = client.LocationCode;
-            var hdl = new ROPPatientHdl(rp);
-            client.SetCurrentPatientHdl(hdl);
-            client.SaveCurrentPatient();
+            var hdl = StandIn.Save(client, rp);
             guid = rp.patient.guid;
             var dlg = new PatientOverviewDlg(new List<ROPPatientHdl> { hdl });
             dlg.Show();

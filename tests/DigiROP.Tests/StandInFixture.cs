@@ -39,6 +39,15 @@ namespace DigiROP.Tests
             }
         }
 
+        /// <summary>Makes the patient current on client and stores it, as the patient editor's Save does.</summary>
+        public static ROPPatientHdl Save(DigiROPClient client, HOPE.Types.ROPPatient patient)
+        {
+            var hdl = new ROPPatientHdl(patient);
+            client.SetCurrentPatientHdl(hdl);
+            client.SaveCurrentPatient();
+            return hdl;
+        }
+
         /// <summary>A DigiROPClient on ProxyMgr proxies to the stand-in, as the program makes it; not logged in.</summary>
         public static DigiROPClient NewClient()
         {

@@ -47,8 +47,7 @@ namespace DigiROP.Tests
             string family = "List" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName(family, "Eva"), active = true });
             rp.LocationCode = client.LocationCode;
-            client.SetCurrentPatientHdl(new ROPPatientHdl(rp));
-            client.SaveCurrentPatient();
+            StandIn.Save(client, rp);
 
             var dlg = new PatientSelectionDlg();
             Ui.Get<TextBox>(dlg, "txt_search").Text = family;
