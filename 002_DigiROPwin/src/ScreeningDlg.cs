@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
+using Size = System.Drawing.Size;
 
 namespace DigiROP_win
 {
@@ -39,14 +41,14 @@ namespace DigiROP_win
         private SingleEyeProtocolCtrl eyeProtocolCtrl_L;
         private Button but_save_exit;
         private SingleEyeProtocolCtrl eyeProtocolCtrl_R;
-        private System.Windows.Forms.Label label10;
+        private Label label10;
         private NextActivityCtrl nextActivityCtrl1;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label4;
+        private Label label3;
+        private Label label4;
         private ObservationTimeCtrl observationTimeCtrl1;
         private Button but_remove;
         private Panel panel_screening_only;
-        private System.Windows.Forms.Label label2;
+        private Label label2;
         private Button but_plus;
         private Button but_plus_fast;
         private Button but_minus;
@@ -54,9 +56,9 @@ namespace DigiROP_win
         private TextBox txt_oxygen;
         private Button but_oxygen_lpermin;
         private Button but_oxygen_percent;
-        private System.Windows.Forms.Label lbl_oxygen_unit;
+        private Label lbl_oxygen_unit;
         private Panel pnl_oxygen;
-        private System.Windows.Forms.Label label5;
+        private Label label5;
         private ComboBox cb_diagnosis;
         private CheckBox cb_deceased;
 
@@ -312,10 +314,10 @@ namespace DigiROP_win
             this.eyeProtocolCtrl_L = new SingleEyeProtocolCtrl();
             this.but_save_exit = new Button();
             this.eyeProtocolCtrl_R = new SingleEyeProtocolCtrl();
-            this.label10 = new System.Windows.Forms.Label();
+            this.label10 = new Label();
             this.nextActivityCtrl1 = new NextActivityCtrl();
-            this.label3 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
+            this.label3 = new Label();
+            this.label4 = new Label();
             this.observationTimeCtrl1 = new ObservationTimeCtrl();
             this.but_remove = new Button();
             this.panel_screening_only = new Panel();
@@ -323,12 +325,12 @@ namespace DigiROP_win
             this.pnl_oxygen = new Panel();
             this.but_plus_fast = new Button();
             this.txt_oxygen = new TextBox();
-            this.lbl_oxygen_unit = new System.Windows.Forms.Label();
+            this.lbl_oxygen_unit = new Label();
             this.but_plus = new Button();
             this.but_minus_fast = new Button();
             this.but_minus = new Button();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.label5 = new Label();
+            this.label2 = new Label();
             this.but_oxygen_lpermin = new Button();
             this.but_oxygen_percent = new Button();
             this.cb_deceased = new CheckBox();
@@ -344,7 +346,7 @@ namespace DigiROP_win
             this.rtxt_comments.Font = new Font("Microsoft Sans Serif", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.rtxt_comments.Location = new Point(3, 112);
             this.rtxt_comments.Name = "rtxt_comments";
-            this.rtxt_comments.Size = new System.Drawing.Size(616, 85);
+            this.rtxt_comments.Size = new Size(616, 85);
             this.rtxt_comments.TabIndex = 1;
             this.rtxt_comments.TabStop = false;
             this.rtxt_comments.Text = "";
@@ -357,7 +359,7 @@ namespace DigiROP_win
             this.but_cancel.ForeColor = SystemColors.Window;
             this.but_cancel.Location = new Point(1060, 738);
             this.but_cancel.Name = "but_cancel";
-            this.but_cancel.Size = new System.Drawing.Size(82, 50);
+            this.but_cancel.Size = new Size(82, 50);
             this.but_cancel.TabIndex = 3;
             this.but_cancel.Text = "Cancel";
             this.but_cancel.UseVisualStyleBackColor = false;
@@ -365,7 +367,7 @@ namespace DigiROP_win
 
             this.eyeProtocolCtrl_L.Location = new Point(640, 136);
             this.eyeProtocolCtrl_L.Name = "eyeProtocolCtrl_L";
-            this.eyeProtocolCtrl_L.Size = new System.Drawing.Size(640, 375);
+            this.eyeProtocolCtrl_L.Size = new Size(640, 375);
             this.eyeProtocolCtrl_L.TabIndex = 6;
 
             this.but_save_exit.BackColor = Color.FromArgb(0, 120, 148);
@@ -374,7 +376,7 @@ namespace DigiROP_win
             this.but_save_exit.ForeColor = SystemColors.Window;
             this.but_save_exit.Location = new Point(1148, 738);
             this.but_save_exit.Name = "but_save_exit";
-            this.but_save_exit.Size = new System.Drawing.Size(125, 50);
+            this.but_save_exit.Size = new Size(125, 50);
             this.but_save_exit.TabIndex = 3;
             this.but_save_exit.Text = "Save and exit";
             this.but_save_exit.UseVisualStyleBackColor = false;
@@ -382,7 +384,7 @@ namespace DigiROP_win
 
             this.eyeProtocolCtrl_R.Location = new Point(0, 136);
             this.eyeProtocolCtrl_R.Name = "eyeProtocolCtrl_R";
-            this.eyeProtocolCtrl_R.Size = new System.Drawing.Size(640, 375);
+            this.eyeProtocolCtrl_R.Size = new Size(640, 375);
             this.eyeProtocolCtrl_R.TabIndex = 7;
 
             this.label10.AutoSize = true;
@@ -390,7 +392,7 @@ namespace DigiROP_win
             this.label10.ForeColor = Color.FromArgb(0, 120, 148);
             this.label10.Location = new Point(1, 200);
             this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(169, 13);
+            this.label10.Size = new Size(169, 13);
             this.label10.TabIndex = 10;
             this.label10.Text = "double-click to edit in new window";
 
@@ -400,7 +402,7 @@ namespace DigiROP_win
             this.nextActivityCtrl1.ForeColor = Color.FromArgb(0, 120, 148);
             this.nextActivityCtrl1.Location = new Point(632, 26);
             this.nextActivityCtrl1.Name = "nextActivityCtrl1";
-            this.nextActivityCtrl1.Size = new System.Drawing.Size(626, 171);
+            this.nextActivityCtrl1.Size = new Size(626, 171);
             this.nextActivityCtrl1.TabIndex = 11;
             this.nextActivityCtrl1.Value = null;
 
@@ -409,7 +411,7 @@ namespace DigiROP_win
             this.label3.ForeColor = Color.FromArgb(0, 120, 148);
             this.label3.Location = new Point(641, 4);
             this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(92, 20);
+            this.label3.Size = new Size(92, 20);
             this.label3.TabIndex = 10;
             this.label3.Text = "Next activity";
 
@@ -418,14 +420,14 @@ namespace DigiROP_win
             this.label4.ForeColor = Color.FromArgb(0, 120, 148);
             this.label4.Location = new Point(3, 89);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(86, 20);
+            this.label4.Size = new Size(86, 20);
             this.label4.TabIndex = 10;
             this.label4.Text = "Comments";
 
             this.observationTimeCtrl1.Time = null;
             this.observationTimeCtrl1.Location = new Point(647, 719);
             this.observationTimeCtrl1.Name = "observationTimeCtrl1";
-            this.observationTimeCtrl1.Size = new System.Drawing.Size(317, 69);
+            this.observationTimeCtrl1.Size = new Size(317, 69);
             this.observationTimeCtrl1.TabIndex = 12;
 
             this.but_remove.BackColor = Color.IndianRed;
@@ -434,7 +436,7 @@ namespace DigiROP_win
             this.but_remove.ForeColor = SystemColors.Window;
             this.but_remove.Location = new Point(470, 738);
             this.but_remove.Name = "but_remove";
-            this.but_remove.Size = new System.Drawing.Size(145, 50);
+            this.but_remove.Size = new Size(145, 50);
             this.but_remove.TabIndex = 15;
             this.but_remove.Text = "Remove record ...";
             this.but_remove.UseVisualStyleBackColor = false;
@@ -453,14 +455,14 @@ namespace DigiROP_win
             this.panel_screening_only.Controls.Add(this.label4);
             this.panel_screening_only.Location = new Point(12, 511);
             this.panel_screening_only.Name = "panel_screening_only";
-            this.panel_screening_only.Size = new System.Drawing.Size(1261, 221);
+            this.panel_screening_only.Size = new Size(1261, 221);
             this.panel_screening_only.TabIndex = 16;
 
             this.cb_diagnosis.Font = new Font("Microsoft Sans Serif", 18F);
             this.cb_diagnosis.FormattingEnabled = true;
             this.cb_diagnosis.Location = new Point(445, 26);
             this.cb_diagnosis.Name = "cb_diagnosis";
-            this.cb_diagnosis.Size = new System.Drawing.Size(174, 37);
+            this.cb_diagnosis.Size = new Size(174, 37);
             this.cb_diagnosis.TabIndex = 15;
 
             this.pnl_oxygen.Controls.Add(this.but_plus_fast);
@@ -471,14 +473,14 @@ namespace DigiROP_win
             this.pnl_oxygen.Controls.Add(this.but_minus);
             this.pnl_oxygen.Location = new Point(150, 26);
             this.pnl_oxygen.Name = "pnl_oxygen";
-            this.pnl_oxygen.Size = new System.Drawing.Size(285, 64);
+            this.pnl_oxygen.Size = new Size(285, 64);
             this.pnl_oxygen.TabIndex = 14;
 
             this.but_plus_fast.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.but_plus_fast.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_plus_fast.Location = new Point(232, 3);
             this.but_plus_fast.Name = "but_plus_fast";
-            this.but_plus_fast.Size = new System.Drawing.Size(50, 50);
+            this.but_plus_fast.Size = new Size(50, 50);
             this.but_plus_fast.TabIndex = 0;
             this.but_plus_fast.Text = "+10";
             this.but_plus_fast.UseVisualStyleBackColor = true;
@@ -487,7 +489,7 @@ namespace DigiROP_win
             this.txt_oxygen.ForeColor = Color.FromArgb(0, 120, 148);
             this.txt_oxygen.Location = new Point(112, 3);
             this.txt_oxygen.Name = "txt_oxygen";
-            this.txt_oxygen.Size = new System.Drawing.Size(63, 38);
+            this.txt_oxygen.Size = new Size(63, 38);
             this.txt_oxygen.TabIndex = 13;
             this.txt_oxygen.Text = "0,88";
             this.txt_oxygen.TextAlign = HorizontalAlignment.Right;
@@ -496,7 +498,7 @@ namespace DigiROP_win
             this.lbl_oxygen_unit.ForeColor = Color.FromArgb(0, 120, 148);
             this.lbl_oxygen_unit.Location = new Point(126, 40);
             this.lbl_oxygen_unit.Name = "lbl_oxygen_unit";
-            this.lbl_oxygen_unit.Size = new System.Drawing.Size(35, 20);
+            this.lbl_oxygen_unit.Size = new Size(35, 20);
             this.lbl_oxygen_unit.TabIndex = 10;
             this.lbl_oxygen_unit.Text = ". . . .";
             this.lbl_oxygen_unit.TextAlign = ContentAlignment.TopCenter;
@@ -505,7 +507,7 @@ namespace DigiROP_win
             this.but_plus.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_plus.Location = new Point(181, 3);
             this.but_plus.Name = "but_plus";
-            this.but_plus.Size = new System.Drawing.Size(50, 50);
+            this.but_plus.Size = new Size(50, 50);
             this.but_plus.TabIndex = 0;
             this.but_plus.Text = "+1";
             this.but_plus.UseVisualStyleBackColor = true;
@@ -514,7 +516,7 @@ namespace DigiROP_win
             this.but_minus_fast.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_minus_fast.Location = new Point(4, 3);
             this.but_minus_fast.Name = "but_minus_fast";
-            this.but_minus_fast.Size = new System.Drawing.Size(50, 50);
+            this.but_minus_fast.Size = new Size(50, 50);
             this.but_minus_fast.TabIndex = 0;
             this.but_minus_fast.Text = "-10";
             this.but_minus_fast.UseVisualStyleBackColor = true;
@@ -523,7 +525,7 @@ namespace DigiROP_win
             this.but_minus.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_minus.Location = new Point(55, 3);
             this.but_minus.Name = "but_minus";
-            this.but_minus.Size = new System.Drawing.Size(50, 50);
+            this.but_minus.Size = new Size(50, 50);
             this.but_minus.TabIndex = 0;
             this.but_minus.Text = "-1";
             this.but_minus.UseVisualStyleBackColor = true;
@@ -533,7 +535,7 @@ namespace DigiROP_win
             this.label5.ForeColor = Color.FromArgb(0, 120, 148);
             this.label5.Location = new Point(518, 3);
             this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(85, 20);
+            this.label5.Size = new Size(85, 20);
             this.label5.TabIndex = 10;
             this.label5.Text = "diagnosis";
 
@@ -542,7 +544,7 @@ namespace DigiROP_win
             this.label2.ForeColor = Color.FromArgb(0, 120, 148);
             this.label2.Location = new Point(6, 3);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(203, 20);
+            this.label2.Size = new Size(203, 20);
             this.label2.TabIndex = 10;
             this.label2.Text = "oxygen supplementation";
 
@@ -550,7 +552,7 @@ namespace DigiROP_win
             this.but_oxygen_lpermin.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_oxygen_lpermin.Location = new Point(69, 26);
             this.but_oxygen_lpermin.Name = "but_oxygen_lpermin";
-            this.but_oxygen_lpermin.Size = new System.Drawing.Size(65, 50);
+            this.but_oxygen_lpermin.Size = new Size(65, 50);
             this.but_oxygen_lpermin.TabIndex = 0;
             this.but_oxygen_lpermin.Text = "L/min";
             this.but_oxygen_lpermin.UseVisualStyleBackColor = true;
@@ -559,7 +561,7 @@ namespace DigiROP_win
             this.but_oxygen_percent.ForeColor = Color.FromArgb(0, 120, 148);
             this.but_oxygen_percent.Location = new Point(12, 26);
             this.but_oxygen_percent.Name = "but_oxygen_percent";
-            this.but_oxygen_percent.Size = new System.Drawing.Size(51, 50);
+            this.but_oxygen_percent.Size = new Size(51, 50);
             this.but_oxygen_percent.TabIndex = 0;
             this.but_oxygen_percent.Text = "%";
             this.but_oxygen_percent.UseVisualStyleBackColor = true;
@@ -570,13 +572,13 @@ namespace DigiROP_win
             this.cb_deceased.Location = new Point(12, 748);
             this.cb_deceased.Name = "cb_deceased";
             this.cb_deceased.RightToLeft = RightToLeft.Yes;
-            this.cb_deceased.Size = new System.Drawing.Size(351, 28);
+            this.cb_deceased.Size = new Size(351, 28);
             this.cb_deceased.TabIndex = 24;
             this.cb_deceased.Text = "Not completed screening due to death";
             this.cb_deceased.UseVisualStyleBackColor = true;
 
             this.AutoScaleMode = AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(1280, 800);
+            this.ClientSize = new Size(1280, 800);
             this.Controls.Add(this.cb_deceased);
             this.Controls.Add(this.but_remove);
             this.Controls.Add(this.observationTimeCtrl1);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using DigiROP.Util;
 using DigiROP_win;
@@ -40,21 +39,42 @@ namespace DigiROP.Tests
         }
 
         [Fact]
-        public void PatientList_FilledBySearch()
+        public void Logout_CallsServer_ForgetsKeptTokenOnlyWhenTicked()
         {
-            var client = StandIn.NewClient();
-            client.DemoLogin();
-            string family = "List" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName(family, "Eva"), active = true });
-            rp.LocationCode = client.LocationCode;
-            StandIn.Save(client, rp);
+            string token = Guid.NewGuid().ToString();
+            StandIn.Server.Store.Tokens[token] = StandIn.Server.Store.User;
+            var proxies = new ProxyMgr(StandIn.UrlRoot);
+            proxies.Open();
+            foreach (bool forget in new[] { false, true })
+            {
+                var client = StandIn.NewClient();
+                Assert.Equal(LoginDlg.DialogResult.OK, Login(client, d => { Ui.Get<TextBox>(d, "txt_token").Text = token; Ui.Call(d, "but_token_login_Click"); }));
+                var ctx = client.CurrentCtx;
+                Assert.True(File.Exists(client.TokenFile));
 
-            var dlg = new PatientSelectionDlg();
-            Ui.Get<TextBox>(dlg, "txt_search").Text = family;
-            Ui.Call(dlg, "but_search_Click");
-            var row = Assert.Single(Ui.Get<ListView>(dlg, "list_patient").Items.Cast<ListViewItem>());
-            Assert.Contains(row.SubItems.Cast<ListViewItem.ListViewSubItem>(), s => s.Text == family);
-            Assert.Contains(row.SubItems.Cast<ListViewItem.ListViewSubItem>(), s => s.Text == "Eva");
+                var list = new PatientSelectionDlg();
+                Ui.Answer<LogoutDlg>(d => { Ui.Get<CheckBox>(d, "cb_discard_token").Checked = forget; Ui.Call(d, "but_logout_Click"); }, () => Ui.Call(list, "OnBack"));
+                Assert.False(proxies.Proxies.AuthenticationServer.IsLoggedIn(ctx));
+                Assert.Equal(!forget, File.Exists(client.TokenFile));
+                Assert.Equal(!forget, StandIn.NewClient().LoginByToken(token));
+            }
+        }
+
+        [Fact]
+        public void Banner_PrintScreen_SavesTheWindowAsTheFileItNames()
+        {
+            StandIn.NewClient().DemoLogin();
+            DigiROP_win_lib.TmpDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            using (var list = new PatientSelectionDlg())
+            {
+                list.Show();
+                Application.DoEvents();
+                string text = null;
+                Ui.Answer<AttentionDlg>(d => { text = Ui.Get<System.Windows.Forms.Label>(d, "lbl_text").Text; d.Close(); }, () => Ui.Call(list, "but_print_screen_Click"));
+                string file = text.Substring(text.IndexOf(DigiROP_win_lib.TmpDirectory));
+                using (var image = System.Drawing.Image.FromFile(file))
+                    Assert.Equal(list.Bounds.Size, image.Size);
+            }
         }
     }
 }
