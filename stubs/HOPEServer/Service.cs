@@ -184,7 +184,7 @@ namespace HOPEServer
         {
             var p = S.Subject(ctx);
             p.observations = p.observations.Where(o => !outcome.RefersTo(o)).ToArray();
-            foreach (var a in p.activities) a.outcomeReference = a.outcomeReference?.Where(r => r != outcome).ToArray();
+            foreach (var a in p.activities) a.outcomeReference = a.outcomeReference?.Where(r => !Ref.GuidEquals(r.guid, outcome.guid)).ToArray();
         }
 
         public void RemoveActivity(Context ctx, ActivityRef activity)
