@@ -67,6 +67,10 @@ namespace DigiROP.Tests
             DigiROP_win_lib.TmpDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             using (var list = new PatientSelectionDlg())
             {
+                // Placed whole on the screen: Mono copies no window that reaches past its edge, and
+                // the windows that earlier tests opened move a new one down and right.
+                list.StartPosition = FormStartPosition.Manual;
+                list.Location = System.Drawing.Point.Empty;
                 list.Show();
                 Application.DoEvents();
                 string text = null;
