@@ -19,10 +19,7 @@ namespace DigiROP.Tests
         {
             var client = StandIn.NewClient();
             client.DemoLogin();
-            var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName(family, "Eva"), active = true, birthDate = Date.ToDate(birth) });
-            rp.GestationalAge = new Age(ga_weeks, 0);
-            rp.LocationCode = client.LocationCode;
-            StandIn.Save(client, rp);
+            StandIn.SavePatient(client, family, new Age(ga_weeks, 0), birth);
             return client;
         }
 

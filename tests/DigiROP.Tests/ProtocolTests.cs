@@ -18,12 +18,8 @@ namespace DigiROP.Tests
         /// <summary>A patient (GA 26+0, born six weeks ago) saved on the stand-in, and its overview as Show > opens it.</summary>
         static PatientOverviewDlg Overview(DigiROPClient client, bool active, out string guid)
         {
-            var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName("Protocol", "Eva"), active = active,
-                                                  birthDate = Date.ToDate(DateTime.Today.AddDays(-42)) });
-            rp.GestationalAge = new Age(26, 0);
-            rp.LocationCode = client.LocationCode;
-            var hdl = StandIn.Save(client, rp);
-            guid = rp.patient.guid;
+            var hdl = StandIn.SavePatient(client, "Protocol", new Age(26, 0), DateTime.Today.AddDays(-42), active);
+            guid = hdl.ObjRef().guid;
             var dlg = new PatientOverviewDlg(new List<ROPPatientHdl> { hdl });
             dlg.Show();
             return dlg;

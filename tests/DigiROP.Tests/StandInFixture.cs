@@ -1,6 +1,8 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
 using DigiROP.Util;
+using HOPE.Types;
 using HOPE.Util;
 using HOPEServer;
 
@@ -40,12 +42,21 @@ namespace DigiROP.Tests
         }
 
         /// <summary>Makes the patient current on client and stores it, as the patient editor's Save does.</summary>
-        public static ROPPatientHdl Save(DigiROPClient client, HOPE.Types.ROPPatient patient)
+        public static ROPPatientHdl Save(DigiROPClient client, ROPPatient patient)
         {
             var hdl = new ROPPatientHdl(patient);
             client.SetCurrentPatientHdl(hdl);
             client.SaveCurrentPatient();
             return hdl;
+        }
+
+        /// <summary>A patient with these birth data, on client's location, made current on client and stored.</summary>
+        public static ROPPatientHdl SavePatient(DigiROPClient client, string family, Age ga, DateTime birth, bool active = true)
+        {
+            var rp = new ROPPatient(new Patient { guid = Guid.NewGuid().ToString(), name = new HumanName(family, "Eva"), active = active, birthDate = Date.ToDate(birth) });
+            rp.GestationalAge = ga;
+            rp.LocationCode = client.LocationCode;
+            return Save(client, rp);
         }
 
         /// <summary>A DigiROPClient on ProxyMgr proxies to the stand-in, as the program makes it; not logged in.</summary>
