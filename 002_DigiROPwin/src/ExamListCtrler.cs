@@ -181,7 +181,7 @@ namespace DigiROP_win
 					if (act?.code == HOPEActivityType.PC_Admission)
 					{
 						// The admission location code is taken from the last entry of extra.
-						var sLoc = act.extra.Last();
+						var sLoc = act.extra?.LastOrDefault();
 						if (sLoc != null)
 						{
 							var loc = UserClient?.LocationCodes?.SafeLookup(sLoc);

@@ -155,13 +155,18 @@ namespace DigiROP_win
             }
             else
             {
+                // The warning labels are captions too: they keep their text and are dimmed.
+                var warnings = new System.Windows.Forms.Label[] { lbl_NEC, lbl_sepsis, lbl_no_breatsmilk, lbl_IVH };
                 foreach( var ctrl in Controls )
                 {
                     // Only labels whose Name starts with "lbl" are reset, so the fixed captions
                     // keep their text; a new value label needs that prefix to be cleared here.
-                    if( ctrl is System.Windows.Forms.Label lbl && lbl.Name.StartsWith( "lbl" ) )
+                    if( ctrl is System.Windows.Forms.Label lbl && lbl.Name.StartsWith( "lbl" ) && System.Array.IndexOf( warnings, lbl ) < 0 )
                         lbl.Text = "-";
                 }
+                foreach( var lbl in warnings )
+                    SetLblState( lbl, (bool?)null );
+                scoreCtrl1.Score = null;
             }
         }
 

@@ -10,6 +10,7 @@ using HOPE.Types;
 using HOPE.Util;
 using Xunit;
 using Assert = Xunit.Assert;
+using Label = System.Windows.Forms.Label;
 
 namespace DigiROP.Tests
 {
@@ -72,7 +73,7 @@ namespace DigiROP.Tests
             using (var dlg = new PatientOverviewDlg(new[] { hdl }))
             {
                 string message = null;
-                Ui.Answer<AttentionDlg>(a => { message = Ui.Get<System.Windows.Forms.Label>(a, "lbl_text").Text; a.Close(); },
+                Ui.Answer<AttentionDlg>(a => { message = Ui.Get<Label>(a, "lbl_text").Text; a.Close(); },
                     () => Ui.Answer<AreYouSureDlg>(d => Ui.Call(d, "but_yes_Click"), () => Ui.Call(dlg, "but_swedrop_Click")));
                 Assert.Equal("Patient successfully registered in SWEDROP", message);
                 Assert.Contains(StandIn.Server.Store.Registrations, r => r.PatientGuid == hdl.Obj.patient.guid);
@@ -92,6 +93,9 @@ namespace DigiROP.Tests
         {
             var first = PatientWithExamination(out var client, "First");
             var second = PatientWithExamination(out client, "Second");
+            var admission = client.CreateEmptyActivity(HOPEActivityType.PC_Admission);
+            admission.extra = new string[0];   // names no ward
+            client.SaveActivity(admission);
             using (var dlg = new PatientOverviewDlg(new[] { first, second }))
             {
                 dlg.Show();
@@ -102,13 +106,29 @@ namespace DigiROP.Tests
                 Ui.Get<TabControl>(dlg, "tabControl1").SelectedIndex = 1;
                 Assert.Equal(second.Obj.patient.guid, client.CurrentPatient.patient.guid);
                 Assert.Equal(System.Drawing.SystemColors.Window, Ui.Get<Button>(dlg, "but_swedrop").ForeColor);
-                Assert.Single(Ui.Get<ListView>(dlg, "lst_exam").Items);
+                Assert.Equal(2, Ui.Get<ListView>(dlg, "lst_exam").Items.Count);
 
                 Ui.Get<TabControl>(dlg, "tabControl1").SelectedIndex = 0;
                 Ui.Call(dlg, "but_mark_as_swedroped_Click");
                 Assert.Null(StandIn.Server.Store.Find(first.Obj.patient.guid).LastSwedrop);
                 Assert.Equal(System.Drawing.SystemColors.Window, Ui.Get<Button>(dlg, "but_swedrop").ForeColor);
             }
+        }
+
+        [Fact]
+        public void Banner_WithoutPatient_DashesValuesKeepsWarningCaptions()
+        {
+            var hdl = PatientWithExamination(out var client);
+            hdl.Obj.NEC = YNCode.Yes;
+            var banner = new PatientBannerCtrl();
+            banner.Init(hdl.Obj);
+            Assert.Equal("2", Ui.Get<Label>(banner, "lbl_wsr_stage").Text);
+            banner.Init(null);
+            Assert.Equal("-", Ui.Get<Label>(banner, "lbl_wsr_stage").Text);
+            Assert.Null(banner.scoreCtrl1.Score);
+            Assert.Equal(ROPColorScheme.PatientBannerDisabled.ForeColor, Ui.Get<Label>(banner, "lbl_NEC").ForeColor);
+            banner.Init(hdl.Obj);
+            Assert.Equal("NEC", Ui.Get<Label>(banner, "lbl_NEC").Text);
         }
 
         [Fact]
