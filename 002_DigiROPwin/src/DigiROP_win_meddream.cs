@@ -82,7 +82,7 @@ namespace DigiROP_win
         /// </summary>
         public async Task<string> GetTokenAsync(string url, string patientID)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
 
             // An empty address from GetUrl makes the Uri constructor throw here.
             client.BaseAddress = new Uri(url);
@@ -94,7 +94,7 @@ namespace DigiROP_win
             string json = JsonConvert.SerializeObject(studyItems);
             var content = new StringContent(json, Encoding.UTF8, "application/json");
 
-            HttpResponseMessage responseMessage = await client.PostAsync($"{"v3/generate"}", content).ConfigureAwait(false);
+            using HttpResponseMessage responseMessage = await client.PostAsync($"{"v3/generate"}", content).ConfigureAwait(false);
             var response = await responseMessage.Content.ReadAsStringAsync().ConfigureAwait(false);
             if (responseMessage.IsSuccessStatusCode)
             {

@@ -314,7 +314,7 @@ namespace DigiROP_win
 			var obs = ao?.lastObservation;
 			if (obs != null)
 			{
-				var dlg = new TreatmentProtocolDlg(ObjectCopier.Clone(obs));
+				using var dlg = new TreatmentProtocolDlg(ObjectCopier.Clone(obs));
 				dlg.ShowDialog(this);
 
 				if (dlg.Result == TreatmentProtocolDlg.DialogResult.Save)

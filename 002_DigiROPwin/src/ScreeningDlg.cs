@@ -263,7 +263,7 @@ namespace DigiROP_win
 
         private void but_comments_Click(object sender, EventArgs e)
         {
-            EditCommentsDlg dlg = new EditCommentsDlg(rtxt_comments.Text);
+            using EditCommentsDlg dlg = new EditCommentsDlg(rtxt_comments.Text);
             dlg.ShowDialog();
             if (dlg.Result == EditCommentsDlg.DialogResult.Save)
             {
@@ -281,12 +281,12 @@ namespace DigiROP_win
         /// </summary>
         private void but_remove_Click(object sender, EventArgs e)
         {
-            AreYouSureDlg dlg1 = new AreYouSureDlg("Screening/Treatment record and corresponding activity will be removed!");
+            using AreYouSureDlg dlg1 = new AreYouSureDlg("Screening/Treatment record and corresponding activity will be removed!");
             dlg1.ShowDialog();
 
             if (dlg1.Result == AreYouSureDlg.DialogResult.Yes)
             {
-                AreYouSureDlg dlg2 = new AreYouSureDlg("Use only if entered in error. Data cannot be recovered!");
+                using AreYouSureDlg dlg2 = new AreYouSureDlg("Use only if entered in error. Data cannot be recovered!");
                 dlg2.lbl_are_you_sure.Text = "Are you really, really sure?";
                 dlg2.ShowDialog();
 

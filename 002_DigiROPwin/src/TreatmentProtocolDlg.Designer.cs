@@ -10,6 +10,10 @@ namespace DigiROP_win
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                m_screeningDlg?.Dispose();
+            }
             base.Dispose(disposing);
         }
 
