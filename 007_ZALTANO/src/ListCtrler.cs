@@ -168,12 +168,12 @@ namespace ZALTANO
 		{
 			if (item != null)
 			{
-				// Assumes view row i shows m_items[i]. That holds only while every item is visible
-				// and no sorter has reordered the rows.
-				for (int i = 0; i < m_items.Count; i++)
+				// Rows are matched by their Tag, since sorting and hidden items make row i differ
+				// from m_items[i].
+				for (int i = 0; i < View.Items.Count; i++)
 				{
 					// Only the first match is selected, and rows already selected stay selected.
-					if (item.Equals(m_items[i]))
+					if (item.Equals(View.Items[i].Tag))
 					{
 						View.Items[i].Selected = true;
 						break;
@@ -187,9 +187,9 @@ namespace ZALTANO
     {
       if (matcher != null)
       {
-        for (int i = 0; i < m_items.Count; i++)
+        for (int i = 0; i < View.Items.Count; i++)
         {
-          if (matcher(m_items[i]))
+          if (matcher((T)View.Items[i].Tag))
           {
             View.Items[i].Selected = true;
             break;

@@ -116,6 +116,29 @@ namespace DigiROP.Tests
         }
 
         [Fact]
+        public void ExamList_SortedByColumn_KeepsTheSelectedRowWhenRedrawn()
+        {
+            var hdl = PatientWithExamination(out var client);
+            var earlier = new Observation { code = ROPObservationCodes.ROPExamination, effective = client.ProviderNow.AddDays(-8), status = Observation.Status.final,
+                                            subject = client.CurrentCtx.subject, performer = client.UserRef, author = client.UserRef };
+            client.SaveOutcome(client.SaveActivity(client.CreateEmptyActivity(HOPEActivityType.AP_Physical_Examination)), earlier);
+            using (var dlg = new PatientOverviewDlg(new[] { hdl }))
+            {
+                dlg.Show();
+                var list = Ui.Get<ListView>(dlg, "lst_exam");
+                var ctrler = Ui.Get<ExamListCtrler>(dlg, "m_list_ctrler");
+                for (int click = 0; click < 2; click++)
+                {
+                    typeof(ListView).GetMethod("OnColumnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { new ColumnClickEventArgs(0) });
+                    list.Items[0].Selected = true;
+                    var chosen = ctrler.Current2.lastObservation.guid;
+                    ctrler.Set(client.CurrentPatient);
+                    Assert.Equal(chosen, ctrler.Current2?.lastObservation.guid);
+                }
+            }
+        }
+
+        [Fact]
         public void Banner_WithoutPatient_DashesValuesKeepsWarningCaptions()
         {
             var hdl = PatientWithExamination(out var client);
