@@ -175,8 +175,8 @@ namespace ZALTANO
 		public void
 		SetReadOnly(bool val)
 		{
-			// val goes straight to Enabled, so passing true leaves the box editable.
-			m_view.Enabled = val;
+			// A read-only box is disabled.
+			m_view.Enabled = !val;
 		}
 	}
 }

@@ -75,9 +75,9 @@ namespace ZALTANO
 				linesPrinted++;
 			}
 			
-			// A full page stops with line still set, which requests another page. End of stream
-			// leaves line null.
-			if (line != null)
+			// A full page requests another page only while lines remain. End of stream leaves
+			// line null.
+			if (line != null && m_stream.Peek() >= 0)
 				ev.HasMorePages = true;
 			else
 				ev.HasMorePages = false;

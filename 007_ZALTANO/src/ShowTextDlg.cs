@@ -11,7 +11,7 @@ namespace ZALTANO
         /// </summary>
         public static void ShowDialog(string txt, bool read_only = true)
         {
-            ShowTextDlg dlg = new ShowTextDlg(txt, read_only);
+            using ShowTextDlg dlg = new ShowTextDlg(txt, read_only);
             dlg.ShowDialog();
         }
         public ShowTextDlg(string txt, bool read_only = true)

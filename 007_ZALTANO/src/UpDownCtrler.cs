@@ -102,6 +102,7 @@ namespace ZALTANO
 			if (value > Max) Value = Max;
 			else if (value < Min) Value = Min;
 			else Value = value;
+			IsValid = true;
 
 			ModelToView();
 
