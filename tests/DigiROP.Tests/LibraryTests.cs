@@ -155,6 +155,18 @@ namespace DigiROP.Tests
             Assert.Equal(-3, new Age(-10).Days);
             Assert.False(new Age(3) < null);
         }
+
+        [Fact]
+        public void ActivityResultMgr_ClearForgetsActivities()
+        {
+            var mgr = new ActivityResultMgr(null);
+            var a = new Activity { guid = Guid.NewGuid().ToString() };
+            mgr.Set(new[] { new ActivityObservation(a, new Observation()) });
+            Assert.Equal(1, mgr.Count);
+            mgr.Clear();
+            Assert.Equal(0, mgr.Count);
+            Assert.Empty(mgr.activities);
+        }
     }
 
     public class IdentifierTests
@@ -203,6 +215,33 @@ namespace DigiROP.Tests
             Assert.StartsWith("pnr", lines[0]);
             Assert.Contains("20260101-1234", lines[1]);
             Assert.Contains("Anna Berg", lines[2]);
+        }
+
+        [Fact]
+        public void PropertyMatrix_WriteThroughSharerKeepsRowCount()
+        {
+            var pm = new PropertyMatrix();
+            for (int i = 0; i < 5; i++) pm["pnr", i] = "p" + i;
+            var sharer = new PropertyMatrix();
+            sharer.Share(pm);
+            sharer["name", 1] = "Anna";
+            Assert.Equal(5, pm.rowCount);
+            var three = new PropertyMatrix();
+            three["pnr", 2] = "x";
+            sharer.Set(three);
+            Assert.Equal(3, pm.rowCount);
+        }
+
+        [Fact]
+        public void PropertyList_SelectGivesTheShadowingValue()
+        {
+            var list = new PropertyList();
+            list.Set("db.host", "old");
+            var first = new PropertyList();
+            first.Set("db.host", "new");
+            list.AddRange(first, true);
+            Assert.Equal("new", list.Value("db.host"));
+            Assert.Equal("new", list.Select("db", true).Value("host"));
         }
 
         [Fact]

@@ -161,7 +161,7 @@ namespace ZALTANO
 						{
 							name = name.Substring(1);
 						}
-						list.Set(name, item.Value);
+						if ( !list.ContainsKey(name) ) list.Set(name, item.Value);
 					}
 				}
 			}

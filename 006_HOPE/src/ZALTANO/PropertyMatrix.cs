@@ -204,7 +204,7 @@ namespace ZALTANO
           while (l.Count <= row)
             l.Add("");
           l[row] = value;
-          set_row_count( Math.Max(row + 1, m_row_count));
+          set_row_count( Math.Max(row + 1, rowCount));
         }
     }
 
@@ -740,7 +740,7 @@ namespace ZALTANO
       {
         List<string> list = insert_column(field);
         list.AddRange(p.column(field));
-        m_row_count = Math.Max(m_row_count, list.Count);
+        set_row_count(Math.Max(rowCount, list.Count));
       }
     }
 

@@ -28,6 +28,7 @@ namespace HOPE.Util
         {
             results.Clear();
             ao_results.Clear();
+            ao_list.Clear();
         }
         /// <summary>
         /// Duplicate guids: the last one wins for lookups, but ao_list keeps both, and Count
