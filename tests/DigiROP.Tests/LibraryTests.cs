@@ -309,5 +309,36 @@ namespace DigiROP.Tests
             Assert.Equal(1, h.Run(new[] { "nothing" }));
             Assert.Contains("hello", Run(() => h.Run(CommandHandler.Split("echo \"hello\""))));
         }
+
+        [Fact]
+        public void Save_BareFileNameWritten()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                var text = Run(() => new ProviderCommandHandler("").SaveOnFileOrDirectory("out.tab", "a\tb", "P", ""));
+                Assert.Contains("Exported to file: out.tab", text);
+                Assert.Equal("a\tb", File.ReadAllText(Path.Combine(dir, "out.tab")));
+            }
+            finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void Ping_WithoutProvider_Replies()
+        {
+            foreach (CommandDescriptor ping in new CommandDescriptor[] { new ProviderCommandHandler.PingCommand(), new ProviderCommandHandler.PingCommandEx() })
+            {
+                var h = new ProviderCommandHandler("");
+                h.ClientConfig.UrlRoot = StandIn.UrlRoot;
+                h.ProxyMgr = null;
+                h.Init("");
+                h.Add(ping);
+                Assert.Contains("Reply:HOPE stand-in server", Run(() => Assert.Equal(0, h.Run(new[] { "ping" }))));
+            }
+        }
+
     }
 }

@@ -53,7 +53,7 @@ namespace HOPE.Util
 
 					//Make sure directory exists to avoid fileexceptions
 					string path = Path.GetDirectoryName(filename);
-					Directory.CreateDirectory(path);
+					if (!string.IsNullOrEmpty(path)) Directory.CreateDirectory(path);
 
 					//Store data on file
 					FileUtil.WriteFile(filename, data);

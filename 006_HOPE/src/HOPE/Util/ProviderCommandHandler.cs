@@ -64,7 +64,7 @@ namespace HOPE.Util
 
 				// The timer covers only the Ping round trip, not login.
 				BTimer timer = BTimer.Start;
-				string reply = client.SiteServer.Ping();
+				string reply = (client?.SiteServer ?? MyHandler.Proxies.SiteServer).Ping();
 				timer.stop();
 				Console.WriteLine("Reply:{0} Response time (ms) : {1}", reply, timer.longms());
 			}
@@ -101,7 +101,7 @@ namespace HOPE.Util
 				}
 
 				BTimer timer = BTimer.Start;
-				string reply = client.SiteServer.Ping();
+				string reply = (client?.SiteServer ?? MyHandler.Proxies.SiteServer).Ping();
 				timer.stop();
 				Console.WriteLine("Reply:{0} Response time (ms) : {1}", reply, timer.longms());
 				Console.WriteLine();
