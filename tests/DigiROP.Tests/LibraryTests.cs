@@ -4,6 +4,7 @@ using System.Reflection;
 using DigiROP.Util;
 using HOPE.Types;
 using HOPE.Util;
+using HOPE_Util_lib2.HOPE;
 using Xunit;
 using ZALTANO;
 using Assert = Xunit.Assert;
@@ -340,5 +341,13 @@ namespace DigiROP.Tests
             }
         }
 
+        [Fact]
+        public void TokenValidator_AndOnlyBetweenStrings()
+        {
+            var tokenizer = new PrecedenceBasedRegexTokenizer();
+            Assert.True(TokenValidator.IsValid(tokenizer.Tokenize("'a' and 'b'")));
+            Assert.False(TokenValidator.IsValid(tokenizer.Tokenize("and 'a'")));
+            Assert.False(TokenValidator.IsValid(tokenizer.Tokenize("'a' and and 'b'")));
+        }
     }
 }

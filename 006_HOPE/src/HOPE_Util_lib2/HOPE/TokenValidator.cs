@@ -22,6 +22,10 @@ namespace HOPE_Util_lib2.HOPE {
                     }
                 }
 
+                if (token.TokenType == TokenType.And && lastType != TokenType.StringValue) {
+                    return false;
+                }
+
                 lastType = token.TokenType;
             }
             return true;
