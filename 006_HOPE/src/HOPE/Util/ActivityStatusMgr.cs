@@ -35,9 +35,9 @@ namespace HOPE.Util
 				if (is_coming_up(x))
 					return color_coming_up;
 				if (is_ready(x))
-					return color_in_progress;
+					return color_ready;
 				if (is_passed(x))
-					return color_cancelled;
+					return color_missed;
 			}
 			return color_light_grey;
 		}

@@ -61,7 +61,7 @@ namespace HOPE.Util
             // "hours", Swedish 2 "timmar".
             string s = s_lexicon.SafeLookup(elm, language).text;
             string[] strs = s.Split('|');
-            if(strs.Length >= 1)
+            if(strs.Length >= 2)
                 s = val == 1 ? strs[0] : strs[1];
             return s;
         }
