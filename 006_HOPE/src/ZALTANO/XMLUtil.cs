@@ -39,8 +39,8 @@ namespace ZALTANO
         public static void WriteXMLFile(string filename, object obj) 
         {
             StreamWriter sw = new StreamWriter(filename, false, encoding);
-            sw.Write(ToXMLString(obj));
-            sw.Close();
+            try { sw.Write(ToXMLString(obj)); }
+            finally { sw.Close(); }
         }
 
         /// <summary>
@@ -56,9 +56,12 @@ namespace ZALTANO
             if (File.Exists(filename))
             {
                 StreamReader sr = new StreamReader(filename, encoding); 
-                XmlSerializer x = new XmlSerializer(t);
-                r = x.Deserialize(sr);
-                sr.Close();
+                try
+                {
+                    XmlSerializer x = new XmlSerializer(t);
+                    r = x.Deserialize(sr);
+                }
+                finally { sr.Close(); }
             }
             return r;
         }
