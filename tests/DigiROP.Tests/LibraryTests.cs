@@ -4,6 +4,7 @@ using System.Reflection;
 using DigiROP.Util;
 using HOPE.Types;
 using HOPE.Util;
+using HOPE_Util_lib2.HOPE;
 using Xunit;
 using ZALTANO;
 using Assert = Xunit.Assert;
@@ -155,6 +156,18 @@ namespace DigiROP.Tests
             Assert.Equal(-3, new Age(-10).Days);
             Assert.False(new Age(3) < null);
         }
+
+        [Fact]
+        public void ActivityResultMgr_ClearForgetsActivities()
+        {
+            var mgr = new ActivityResultMgr(null);
+            var a = new Activity { guid = Guid.NewGuid().ToString() };
+            mgr.Set(new[] { new ActivityObservation(a, new Observation()) });
+            Assert.Equal(1, mgr.Count);
+            mgr.Clear();
+            Assert.Equal(0, mgr.Count);
+            Assert.Empty(mgr.activities);
+        }
     }
 
     public class IdentifierTests
@@ -203,6 +216,33 @@ namespace DigiROP.Tests
             Assert.StartsWith("pnr", lines[0]);
             Assert.Contains("20260101-1234", lines[1]);
             Assert.Contains("Anna Berg", lines[2]);
+        }
+
+        [Fact]
+        public void PropertyMatrix_WriteThroughSharerKeepsRowCount()
+        {
+            var pm = new PropertyMatrix();
+            for (int i = 0; i < 5; i++) pm["pnr", i] = "p" + i;
+            var sharer = new PropertyMatrix();
+            sharer.Share(pm);
+            sharer["name", 1] = "Anna";
+            Assert.Equal(5, pm.rowCount);
+            var three = new PropertyMatrix();
+            three["pnr", 2] = "x";
+            sharer.Set(three);
+            Assert.Equal(3, pm.rowCount);
+        }
+
+        [Fact]
+        public void PropertyList_SelectGivesTheShadowingValue()
+        {
+            var list = new PropertyList();
+            list.Set("db.host", "old");
+            var first = new PropertyList();
+            first.Set("db.host", "new");
+            list.AddRange(first, true);
+            Assert.Equal("new", list.Value("db.host"));
+            Assert.Equal("new", list.Select("db", true).Value("host"));
         }
 
         [Fact]
@@ -269,6 +309,45 @@ namespace DigiROP.Tests
             Assert.DoesNotContain("notreached", text);
             Assert.Equal(1, h.Run(new[] { "nothing" }));
             Assert.Contains("hello", Run(() => h.Run(CommandHandler.Split("echo \"hello\""))));
+        }
+
+        [Fact]
+        public void Save_BareFileNameWritten()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            var cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                var text = Run(() => new ProviderCommandHandler("").SaveOnFileOrDirectory("out.tab", "a\tb", "P", ""));
+                Assert.Contains("Exported to file: out.tab", text);
+                Assert.Equal("a\tb", File.ReadAllText(Path.Combine(dir, "out.tab")));
+            }
+            finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void Ping_WithoutProvider_Replies()
+        {
+            foreach (CommandDescriptor ping in new CommandDescriptor[] { new ProviderCommandHandler.PingCommand(), new ProviderCommandHandler.PingCommandEx() })
+            {
+                var h = new ProviderCommandHandler("");
+                h.ClientConfig.UrlRoot = StandIn.UrlRoot;
+                h.ProxyMgr = null;
+                h.Init("");
+                h.Add(ping);
+                Assert.Contains("Reply:HOPE stand-in server", Run(() => Assert.Equal(0, h.Run(new[] { "ping" }))));
+            }
+        }
+
+        [Fact]
+        public void TokenValidator_AndOnlyBetweenStrings()
+        {
+            var tokenizer = new PrecedenceBasedRegexTokenizer();
+            Assert.True(TokenValidator.IsValid(tokenizer.Tokenize("'a' and 'b'")));
+            Assert.False(TokenValidator.IsValid(tokenizer.Tokenize("and 'a'")));
+            Assert.False(TokenValidator.IsValid(tokenizer.Tokenize("'a' and and 'b'")));
         }
     }
 }
