@@ -52,7 +52,7 @@ namespace HOPE.Util
                 byte[] psw = optional_psw == null ? null : Encoding.ASCII.GetBytes(optional_psw);
 
                 // FileMode.Create replaces any earlier token file.
-                FileStream fs = new FileStream(filename, FileMode.Create);
+                using FileStream fs = new FileStream(filename, FileMode.Create);
                 byte[] ciphertext = ProtectedData.Protect(plaintext, psw, DataProtectionScope.CurrentUser);
                 if (fs.CanWrite && ciphertext != null)
                 {
@@ -79,7 +79,7 @@ namespace HOPE.Util
                 byte[] psw = optional_psw == null ? null : Encoding.ASCII.GetBytes(optional_psw);
                 if (File.Exists(filename))
                 {
-                    FileStream fs = File.OpenRead(filename);
+                    using FileStream fs = File.OpenRead(filename);
                     byte[] ciphertext = new byte[fs.Length];
                     if (fs.CanRead)
                     {
