@@ -157,6 +157,17 @@ namespace DigiROP.Tests
         }
     }
 
+    public class DataTypeTests
+    {
+        [Fact]
+        public void SetIdentifiers_KeepsTheSystem()
+        {
+            var p = new Patient();
+            p.SetIdentifiers(new[] { "202601011234" }, "urn:pnr");
+            Assert.True(p.MatchesIdentifier("202601011234", "urn:pnr"));
+        }
+    }
+
     public class IdentifierTests
     {
         [Fact]

@@ -195,7 +195,7 @@ namespace HOPE.Types
       // identifiers[0].
       foreach (var id in id_list.ExistingItems())
       {
-        SetIdentifier(id, null);
+        SetIdentifier(id, system);
       }
     }
     /// <summary>
