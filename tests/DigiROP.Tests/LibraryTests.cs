@@ -166,6 +166,23 @@ namespace DigiROP.Tests
             p.SetIdentifiers(new[] { "202601011234" }, "urn:pnr");
             Assert.True(p.MatchesIdentifier("202601011234", "urn:pnr"));
         }
+
+        [Fact]
+        public void DateSum_EmptyOrImpossibleDateStaysEmpty()
+        {
+            Assert.Equal(new DateTime(2026, 1, 8), new Date { year = 2026, month = 1, day = 1 }.Sum(7).ToDateTime());
+            Assert.True(new Date().Sum(7).IsEmpty);
+            Assert.True(new Date { year = 2026, month = 2, day = 30 }.Sum(-3).IsEmpty);
+        }
+
+        [Fact]
+        public void Periods_SharingNoInstantDoNotOverlap()
+        {
+            var week = new Period(new DateTime(2026, 1, 1), new DateTime(2026, 1, 8));
+            Assert.True(new Period(new DateTime(2026, 1, 7), new DateTime(2026, 1, 9)).Overlaps(week));
+            Assert.False(new Period(new DateTime(2026, 1, 8), new DateTime(2026, 1, 9)).Overlaps(week));
+            Assert.False(Period.Always.Overlaps(Period.Never));
+        }
     }
 
     public class IdentifierTests

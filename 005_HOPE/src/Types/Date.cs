@@ -119,8 +119,9 @@ namespace HOPE.Types
 
 		public Date Sum(int days)
 		{
-			// Unknown month and day count from 1. The result always has all three fields set, and
-			// negative days go backwards.
+			// Unknown month and day count from 1, and negative days go backwards. An empty or
+			// impossible date gives an empty date; any other result has all three fields set.
+			if (this.ToDateTime() == DateTime.MinValue) return new Date();
 			DateTime dt = this.ToDateTime() + TimeSpan.FromDays(days);
 			return ToDate(dt);
 		}

@@ -47,9 +47,9 @@ namespace HOPE.Types
 		/// <returns></returns>
 		public bool Overlaps(DateTime _start, DateTime _end)
 		{
-			// Comparison is by DateUtil.Compare. This period's start is compared inclusively
-			// against the other end, while this end must lie strictly after the other start.
-			bool s = (DateUtil.Compare( start, _end) <= 0)
+			// Comparison is by DateUtil.Compare. Ends are exclusive, so each start must lie
+			// strictly before the other end.
+			bool s = (DateUtil.Compare( start, _end) < 0)
 				&& (DateUtil.Compare( end, _start) > 0);
 
 			return s;
