@@ -183,6 +183,21 @@ namespace DigiROP.Tests
             Assert.False(new Period(new DateTime(2026, 1, 8), new DateTime(2026, 1, 9)).Overlaps(week));
             Assert.False(Period.Always.Overlaps(Period.Never));
         }
+
+        [Fact]
+        public void ValuesNotYetSet_ReadAsEmpty()
+        {
+            var code = new Code("x");
+            Assert.Empty(new Observation().FindIndexes(code));
+            var answer = new EFormNumericAnswer(code);
+            answer.SyncReadOnly();
+            Assert.Null(answer.AsDouble());
+            var obs = new Observation();
+            obs.setValue(new ObservationQuantityRange(code));
+            Assert.Null(obs.GetStringValue(code));
+            Assert.Null(new ObservationQuantitySet(code).AsString());
+            Assert.Null(new ObservationAnnotation(code).AsString());
+        }
     }
 
     public class IdentifierTests

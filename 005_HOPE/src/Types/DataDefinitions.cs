@@ -234,8 +234,8 @@ namespace HOPE.Types
 		{
 			var culture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
 			// Any comma is read as a decimal point before parsing with en-US rules. For example,
-			// "3,5" and "3.5" both give 3.5.
-			var str = stringValue.Replace(",", ".");
+			// "3,5" and "3.5" both give 3.5. No text gives no number.
+			var str = stringValue?.Replace(",", ".");
 			// On a failed parse, TryParse sets numValue to 0 and hasNumValue to false.
 			hasNumValue = decimal.TryParse(str, System.Globalization.NumberStyles.Number,  culture, out numValue);
 		}

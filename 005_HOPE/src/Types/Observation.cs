@@ -209,7 +209,7 @@ namespace HOPE.Types
         public List<int> FindIndexes(Code code)
         {
             var ret = new List<int>();
-            for (int i=0; i<values.Length; i++)
+            for (int i=0; values != null && i<values.Length; i++)
                 if (values[i].code == code)
                     ret.Add(i);
             return ret;

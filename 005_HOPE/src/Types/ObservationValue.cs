@@ -306,7 +306,7 @@ namespace HOPE.Types
 
         override public string ToString()
         {
-            return value.ToString();
+            return value?.ToString();
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace HOPE.Types
 
         override public string ToString()
         {
-            return value.ToString();
+            return value?.ToString();
         }
 
         public override ObservationValue Clone()
@@ -425,7 +425,7 @@ namespace HOPE.Types
 
         override public string ToString()
         {
-            return value.ToString();
+            return value?.ToString();
         }
 
         public override bool IsEmpty
