@@ -154,6 +154,8 @@ namespace DigiROP.Tests
             Assert.Null(new ROPPatient(new Patient()).PMA(DateTime.Now));
             Assert.Equal(-3, new Age(-10).Days);
             Assert.False(new Age(3) < null);
+            p.GestationalAge = null;
+            Assert.Null(p.GestationalAge);
         }
     }
 

@@ -219,7 +219,7 @@ namespace HOPE.Types
                 else
                     return null;
             }
-            set => patient.SetExtension(GestationalAgeField, value.TotalDays.ToString());
+            set => patient.SetExtension(GestationalAgeField, value?.TotalDays.ToString());
         }
         public int? BirthWeight
         {
@@ -554,7 +554,7 @@ namespace HOPE.Types
                 bool res = false;
                 List<Activity> acts = GetPractitionerRelevantActivities();
                 foreach (Activity a in NullSafe.ExistingItems(acts))
-                    res |= a.code.IsA(HOPEActivityType.AP, true);
+                    res |= a.code != null && a.code.IsA(HOPEActivityType.AP, true);
 
                 return res;
             }
