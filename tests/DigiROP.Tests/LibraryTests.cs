@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.ServiceModel.Description;
 using DigiROP.Util;
+using HOPE.Interfaces;
 using HOPE.Types;
 using HOPE.Util;
 using Xunit;
@@ -199,6 +201,12 @@ namespace DigiROP.Tests
             Assert.Null(obs.GetStringValue(code));
             Assert.Null(new ObservationQuantitySet(code).AsString());
             Assert.Null(new ObservationAnnotation(code).AsString());
+        }
+
+        [Fact]
+        public void OperationServer_OffersFileInfo()
+        {
+            Assert.NotNull(ContractDescription.GetContract(typeof(IOperationServer)).Operations.Find("GetFileInfo"));
         }
     }
 

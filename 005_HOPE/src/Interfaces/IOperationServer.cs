@@ -46,6 +46,7 @@ namespace HOPE.Interfaces
       /// <param name="pattern"></param>
       /// <param name="option"></param>
       /// <returns></returns>
+      [OperationContract]
       FileInfo[] GetFileInfo(Context ctx, string pattern, int option);
 
       /// <summary>

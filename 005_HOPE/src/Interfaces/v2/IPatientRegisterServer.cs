@@ -103,6 +103,7 @@ namespace HOPE.Interfaces.v2
       /// <param name="max_cnt">max number of returned patients</param>
       /// <returns></returns>
       [OperationContract]
+      [FaultContract(typeof(HOPEFault))]
       [System.Obsolete("Use Search2")]
       Patient[] Search(Context ctx, string subject_id, string family, string given, string any_field, PatientRegisterStatus status, int max_cnt);
 
