@@ -34,8 +34,9 @@ namespace HOPE.Util
         [Obsolete("Use version without timezone")]
         public static string ToLocalString(DateTime? utc, TimeSpan timezone, bool include_time = false)
         {
-            // LocalTime(utc, timezone) does not use timezone. A null input yields an empty string.
-            return utc.HasValue ? ToLocalString(LocalTime(utc.GetValueOrDefault(), timezone), include_time) : ToLocalString(utc, include_time);
+            // LocalTime(utc, timezone) does not use timezone; its result is formatted as it is, not
+            // converted again. A null input yields an empty string.
+            return utc.HasValue ? ToString(LocalTime(utc.GetValueOrDefault(), timezone), include_time) : ToLocalString(utc, include_time);
         }
 
         [Obsolete("Use version without timezone")]
