@@ -33,6 +33,9 @@ namespace HOPE.Util
             // other scheme runs without it.
             if(u.Scheme == "https")
                 b.Security.Mode = BasicHttpSecurityMode.Transport;
+            // The transport presents a given certificate only when its credential type asks for one.
+            if (cert != null)
+                b.Security.Transport.ClientCredentialType = HttpClientCredentialType.Certificate;
             ChannelFactory<TChannel> proxyFactory = new ChannelFactory<TChannel>(b, new EndpointAddress(url));
             // Must be set before CreateChannel, which opens the factory; after that its
             // credentials can no longer be changed.
