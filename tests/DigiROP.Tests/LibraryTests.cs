@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.ServiceModel.Description;
 using DigiROP.Util;
+using HOPE.Interfaces;
 using HOPE.Types;
 using HOPE.Util;
 using HOPE_Util_lib2.HOPE;
@@ -155,6 +157,57 @@ namespace DigiROP.Tests
             Assert.Null(new ROPPatient(new Patient()).PMA(DateTime.Now));
             Assert.Equal(-3, new Age(-10).Days);
             Assert.False(new Age(3) < null);
+            p.GestationalAge = null;
+            Assert.Null(p.GestationalAge);
+        }
+    }
+
+    public class DataTypeTests
+    {
+        [Fact]
+        public void SetIdentifiers_KeepsTheSystem()
+        {
+            var p = new Patient();
+            p.SetIdentifiers(new[] { "202601011234" }, "urn:pnr");
+            Assert.True(p.MatchesIdentifier("202601011234", "urn:pnr"));
+        }
+
+        [Fact]
+        public void DateSum_EmptyOrImpossibleDateStaysEmpty()
+        {
+            Assert.Equal(new DateTime(2026, 1, 8), new Date { year = 2026, month = 1, day = 1 }.Sum(7).ToDateTime());
+            Assert.True(new Date().Sum(7).IsEmpty);
+            Assert.True(new Date { year = 2026, month = 2, day = 30 }.Sum(-3).IsEmpty);
+        }
+
+        [Fact]
+        public void Periods_SharingNoInstantDoNotOverlap()
+        {
+            var week = new Period(new DateTime(2026, 1, 1), new DateTime(2026, 1, 8));
+            Assert.True(new Period(new DateTime(2026, 1, 7), new DateTime(2026, 1, 9)).Overlaps(week));
+            Assert.False(new Period(new DateTime(2026, 1, 8), new DateTime(2026, 1, 9)).Overlaps(week));
+            Assert.False(Period.Always.Overlaps(Period.Never));
+        }
+
+        [Fact]
+        public void ValuesNotYetSet_ReadAsEmpty()
+        {
+            var code = new Code("x");
+            Assert.Empty(new Observation().FindIndexes(code));
+            var answer = new EFormNumericAnswer(code);
+            answer.SyncReadOnly();
+            Assert.Null(answer.AsDouble());
+            var obs = new Observation();
+            obs.setValue(new ObservationQuantityRange(code));
+            Assert.Null(obs.GetStringValue(code));
+            Assert.Null(new ObservationQuantitySet(code).AsString());
+            Assert.Null(new ObservationAnnotation(code).AsString());
+        }
+
+        [Fact]
+        public void OperationServer_OffersFileInfo()
+        {
+            Assert.NotNull(ContractDescription.GetContract(typeof(IOperationServer)).Operations.Find("GetFileInfo"));
         }
 
         [Fact]
