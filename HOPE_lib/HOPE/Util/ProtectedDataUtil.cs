@@ -19,8 +19,7 @@ namespace HOPE.Util
         }
         public String GetToken(String optional_psw = null)
         {
-            String token = DecryptDataFromFile(TokenFilename, optional_psw);
-            return token;
+            return DecryptDataFromFile(TokenFilename, optional_psw);
         }
         public void SetToken(String token, String optional_psw = null)
         {
@@ -31,8 +30,7 @@ namespace HOPE.Util
         {
             get
             {
-                String fil = Path.Combine(ApplicationDirectory, Provider + ".token");
-                return fil;
+                return Path.Combine(ApplicationDirectory, Provider + ".token");
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using HOPE.Types;
 
-using HOPE.Util;
-
 namespace HOPE.Util
 {
     /// <summary>
@@ -66,8 +64,7 @@ namespace HOPE.Util
             // The token file is named after the provider, so each provider keeps its own stored
             // token.
             ProtectedDataUtil pdu = new ProtectedDataUtil(applUtil.Application, Config.Provider);
-            String token = pdu.GetToken();
-            return token;
+            return pdu.GetToken();
         }
         public void SaveToken(String token)
         {
@@ -116,7 +113,7 @@ namespace HOPE.Util
                         {
                             // The result is ignored. Only whether the call throws shows that the
                             // authentication server answers.
-                            Boolean dummy = Client.AuthenticationServer.IsLoggedIn(Client.Ctx);
+                            Client.AuthenticationServer.IsLoggedIn(Client.Ctx);
                             CanPingProvider = true;
                         }
                         catch (Exception)

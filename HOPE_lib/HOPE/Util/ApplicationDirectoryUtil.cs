@@ -28,8 +28,7 @@ namespace HOPE.Util
         }
         public static String GetAppDataDirectory()
         {
-            String appdata = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            return appdata;
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         }
     }
 }
