@@ -11,11 +11,11 @@ namespace HOPE.Util
         // Message Instance Types
         public const string System = "MIME";
 
-        public static readonly Code Text = new Code("text/plain", "MIME");
-        public static readonly Code Xml = new Code("text/xml", "MIME");
-        public static readonly Code Pdf = new Code("application/pdf", "MIME"); 
-        public static readonly Code Zip = new Code("application/zip", "MIME"); 
-        public static readonly Code Png = new Code("image/png", "MIME"); 
-        public static readonly Code Jpeg = new Code("image/jpeg", "MIME");
+        public static readonly Code Text = new Code("text/plain", System);
+        public static readonly Code Xml = new Code("text/xml", System);
+        public static readonly Code Pdf = new Code("application/pdf", System); 
+        public static readonly Code Zip = new Code("application/zip", System); 
+        public static readonly Code Png = new Code("image/png", System); 
+        public static readonly Code Jpeg = new Code("image/jpeg", System);
     }
 }

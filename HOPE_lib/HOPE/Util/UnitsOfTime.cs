@@ -11,13 +11,13 @@ namespace HOPE.Util
         public const string FullSystem = "http://hl7.org/fhir/ValueSet/units-of-time";
         public const string System = "units-of-time";
 
-        public static readonly Code Second = new Code("s", "units-of-time");
-        public static readonly Code Minute = new Code("min", "units-of-time");
-        public static readonly Code Hour = new Code("h", "units-of-time");
-        public static readonly Code Day = new Code("d", "units-of-time");
-        public static readonly Code Week = new Code("wk", "units-of-time");
-        public static readonly Code Month = new Code("mo", "units-of-time");
-        public static readonly Code Year = new Code("a", "units-of-time");
+        public static readonly Code Second = new Code("s", System);
+        public static readonly Code Minute = new Code("min", System);
+        public static readonly Code Hour = new Code("h", System);
+        public static readonly Code Day = new Code("d", System);
+        public static readonly Code Week = new Code("wk", System);
+        public static readonly Code Month = new Code("mo", System);
+        public static readonly Code Year = new Code("a", System);
 
         /// <summary>
         /// Month counts as 30 days (2592000 s) and year as 365 days (31536000 s), so calendar

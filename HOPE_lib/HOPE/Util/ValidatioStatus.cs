@@ -13,21 +13,21 @@ namespace HOPE.Util
     {
         public const string System = "HOPE.ValidationStatus";
 
-        public static readonly Code OK = new Code("OK", "HOPE.ValidationStatus");
-        public static readonly Code NotPresent = new Code("NotPresent", "HOPE.ValidationStatus");
-        public static readonly Code ToLow = new Code("ToLow", "HOPE.ValidationStatus");
-        public static readonly Code ToHigh = new Code("ToHigh", "HOPE.ValidationStatus");
-        public static readonly Code ToMany = new Code("ToMany", "HOPE.ValidationStatus");
-        public static readonly Code ToFew = new Code("ToFew", "HOPE.ValidationStatus");
-        public static readonly Code IllegalSyntax = new Code("IllegalSyntax", "HOPE.ValidationStatus");
-        public static readonly Code IllegalCode = new Code("IllegalCode", "HOPE.ValidationStatus");
-        public static readonly Code IllegalValue = new Code("IllegalValue", "HOPE.ValidationStatus");
-        public static readonly Code IllegalChecksum = new Code("IllegalChecksum", "HOPE.ValidationStatus");
+        public static readonly Code OK = new Code("OK", System);
+        public static readonly Code NotPresent = new Code("NotPresent", System);
+        public static readonly Code ToLow = new Code("ToLow", System);
+        public static readonly Code ToHigh = new Code("ToHigh", System);
+        public static readonly Code ToMany = new Code("ToMany", System);
+        public static readonly Code ToFew = new Code("ToFew", System);
+        public static readonly Code IllegalSyntax = new Code("IllegalSyntax", System);
+        public static readonly Code IllegalCode = new Code("IllegalCode", System);
+        public static readonly Code IllegalValue = new Code("IllegalValue", System);
+        public static readonly Code IllegalChecksum = new Code("IllegalChecksum", System);
 
         /// <summary>
         /// Lower-case, unlike the other codes in this set.
         /// </summary>
-        public static readonly Code unknown = new Code("unknown", "HOPE.ValidationStatus");
+        public static readonly Code unknown = new Code("unknown", System);
     }
 
     /// <summary>
@@ -37,22 +37,22 @@ namespace HOPE.Util
     {
         public const string System = "HOPE.ValidationStatus";
 
-        public static readonly Code OK = new Code("OK", "HOPE.ValidationStatus");
-        public static readonly Code NotPresent = new Code("NotPresent", "HOPE.ValidationStatus");
-        public static readonly Code ToLow = new Code("ToLow", "HOPE.ValidationStatus");
-        public static readonly Code ToHigh = new Code("ToHigh", "HOPE.ValidationStatus");
-        public static readonly Code ToMany = new Code("ToMany", "HOPE.ValidationStatus");
-        public static readonly Code ToFew = new Code("ToFew", "HOPE.ValidationStatus");
-        public static readonly Code IllegalSyntax = new Code("IllegalSyntax", "HOPE.ValidationStatus");
-        public static readonly Code IllegalCode = new Code("IllegalCode", "HOPE.ValidationStatus");
-        public static readonly Code IllegalValue = new Code("IllegalValue", "HOPE.ValidationStatus");
-        public static readonly Code IllegalChecksum = new Code("IllegalChecksum", "HOPE.ValidationStatus");
-        public static readonly Code Duplicate = new Code("Duplicate", "HOPE.ValidationStatus");
+        public static readonly Code OK = new Code("OK", System);
+        public static readonly Code NotPresent = new Code("NotPresent", System);
+        public static readonly Code ToLow = new Code("ToLow", System);
+        public static readonly Code ToHigh = new Code("ToHigh", System);
+        public static readonly Code ToMany = new Code("ToMany", System);
+        public static readonly Code ToFew = new Code("ToFew", System);
+        public static readonly Code IllegalSyntax = new Code("IllegalSyntax", System);
+        public static readonly Code IllegalCode = new Code("IllegalCode", System);
+        public static readonly Code IllegalValue = new Code("IllegalValue", System);
+        public static readonly Code IllegalChecksum = new Code("IllegalChecksum", System);
+        public static readonly Code Duplicate = new Code("Duplicate", System);
 
         /// <summary>
         /// Lower-case, unlike the other codes in this set.
         /// </summary>
-        public static readonly Code unknown = new Code("unknown", "HOPE.ValidationStatus");
+        public static readonly Code unknown = new Code("unknown", System);
     }
 
     /// <summary>
@@ -61,14 +61,14 @@ namespace HOPE.Util
     public static class InfoText
     {
         public const string System = "HOPE.InfoText";
-        public static readonly Code ChatInfo = new Code("ChatInfo", "HOPE.InfoText");
-        public static readonly Code NoConsentInfo = new Code("NoConsentInfo", "HOPE.InfoText");
-        public static readonly Code AnamnesformCompletionInfo = new Code("AnamnesformCompletionInfo", "HOPE.InfoText");
-        public static readonly Code FAQInfo = new Code("FAQInfo", "HOPE.InfoText");
-        public static readonly Code AboutUsInfo = new Code("AboutUsInfo", "HOPE.InfoText");
-        public static readonly Code ContactUsInfo = new Code("ContactUsInfo", "HOPE.InfoText");
-        public static readonly Code FreecardFeedbackInfo = new Code("FreecardFeedbackInfo", "HOPE.InfoText");
-        public static readonly Code SwishFeedbackInfo = new Code("SwishFeedbackInfo", "HOPE.InfoText");
-        public static readonly Code CreditCardFeedbackInfo = new Code("CreditCardFeedbackInfo", "HOPE.InfoText");
+        public static readonly Code ChatInfo = new Code("ChatInfo", System);
+        public static readonly Code NoConsentInfo = new Code("NoConsentInfo", System);
+        public static readonly Code AnamnesformCompletionInfo = new Code("AnamnesformCompletionInfo", System);
+        public static readonly Code FAQInfo = new Code("FAQInfo", System);
+        public static readonly Code AboutUsInfo = new Code("AboutUsInfo", System);
+        public static readonly Code ContactUsInfo = new Code("ContactUsInfo", System);
+        public static readonly Code FreecardFeedbackInfo = new Code("FreecardFeedbackInfo", System);
+        public static readonly Code SwishFeedbackInfo = new Code("SwishFeedbackInfo", System);
+        public static readonly Code CreditCardFeedbackInfo = new Code("CreditCardFeedbackInfo", System);
     }
 }
