@@ -9,9 +9,9 @@ namespace HOPE.Util
     public class Proxy
     {
         /// <summary>
-        /// Equals int.MaxValue, the largest size the binding accepts.
+        /// The largest size the binding accepts.
         /// </summary>
-        public static long MaxReceivedMessageSize = 2147483647;
+        public static long MaxReceivedMessageSize = int.MaxValue;
         /// <summary>
         /// Seconds. Used whenever a caller passes a negative timeout.
         /// </summary>
@@ -44,8 +44,7 @@ namespace HOPE.Util
                 proxyFactory.Credentials.ClientCertificate.Certificate = cert;
             }
 
-            TChannel proxy = proxyFactory.CreateChannel();
-            return proxy;
+            return proxyFactory.CreateChannel();
         }
     }
 
@@ -131,8 +130,7 @@ namespace HOPE.Util
         public static string ToUrl(string url_root, string short_server_name)
         {
             if (!string.IsNullOrEmpty(url_root) && url_root[url_root.Length - 1] != '/') url_root += "/";
-            string url = url_root + short_server_name + ".svc";
-            return url;
+            return url_root + short_server_name + ".svc";
         }
 
         /// <summary>
