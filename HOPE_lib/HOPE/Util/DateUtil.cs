@@ -52,15 +52,13 @@ namespace HOPE.Util
         /// </summary>
         public static string ToLocalString(DateTime? utc, bool include_time = false)
         {
-            string s = include_time ? ToLocalString(utc, DateTimeFormat) : ToLocalString(utc, DateFormat);
-            return s;
+            return include_time ? ToLocalString(utc, DateTimeFormat) : ToLocalString(utc, DateFormat);
         }
 
         [Obsolete("Use version without timezone")]
         public static string ToLocalStringObsolete(DateTime? utc, bool include_time = false)
         {
-            string s = include_time ? ToLocalStringObsolete(utc, DateTimeFormat) : ToLocalStringObsolete(utc, DateFormat);
-            return s;
+            return include_time ? ToLocalStringObsolete(utc, DateTimeFormat) : ToLocalStringObsolete(utc, DateFormat);
         }
 
         /// <summary>
@@ -97,8 +95,7 @@ namespace HOPE.Util
         /// </summary>
         public static String ToUtcString(DateTime? utc, bool includeTime = false)
         {
-            String s = includeTime ? ToString(utc, DateTimeFormat) : ToString(utc, DateFormat);
-            return s;
+            return includeTime ? ToString(utc, DateTimeFormat) : ToString(utc, DateFormat);
         }
 
         public static string ToString(DateTime? dt, string format)
@@ -115,8 +112,7 @@ namespace HOPE.Util
 
         public static string ToString(DateTime? dt, bool include_time = false)
         {
-            string s = include_time ? ToString(dt, DateTimeFormat) : ToString(dt, DateFormat);
-            return s;
+            return include_time ? ToString(dt, DateTimeFormat) : ToString(dt, DateFormat);
         }
 
         /// <summary>
@@ -309,15 +305,13 @@ namespace HOPE.Util
         {
             // Only the dates count, so 23:59 the day before and 00:01 on local_now's day give 1.
             // Negative when local_dt is later.
-            int r = (int)(local_now.Date - local_dt.Date).TotalDays;
-            return r;
+            return (int)(local_now.Date - local_dt.Date).TotalDays;
         }
 
         public static DateTime UtcCreate(int year, int month, int day, int hour = 0, int minute = 0, int second = 0)
         {
             // Kind is Utc. Out-of-range parts throw ArgumentOutOfRangeException.
-            DateTime result = new DateTime(year, month, day, hour, minute, second, DateTimeKind.Utc);
-            return result;
+            return new DateTime(year, month, day, hour, minute, second, DateTimeKind.Utc);
         }
 
         public static DateTime LocalDate(DateTime dt)
@@ -375,8 +369,7 @@ namespace HOPE.Util
             var info = TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
             // Includes daylight saving at dt, e.g. +01:00 in winter and +02:00 in summer. A Utc
             // kind is converted first; an Unspecified kind is read as time in that zone.
-            TimeSpan offset = info.GetUtcOffset(dt);
-            return offset;
+            return info.GetUtcOffset(dt);
         }
 
         public static TimeZoneInfo SET()
@@ -402,8 +395,7 @@ namespace HOPE.Util
         {
             // A Utc kind, or a wall-clock time skipped by the spring change, throws
             // ArgumentException.
-            var utc = TimeZoneInfo.ConvertTimeToUtc(local, TimeZoneInfo.Local);
-            return utc;
+            return TimeZoneInfo.ConvertTimeToUtc(local, TimeZoneInfo.Local);
         }
 
         public static DateTime SETToUTC(DateTime set)
