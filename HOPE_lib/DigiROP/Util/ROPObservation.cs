@@ -400,25 +400,21 @@ namespace DigiROP.Util
         {
             if (local_dt != null)
             {
-                string res;
+                var date_text = DateUtil.ToString(local_dt.Value, include_time);
 
-                var s1 = DateUtil.ToString(local_dt.Value, include_time);
-
-                string s2 = "";
+                string day_text = "";
 
                 var diffdays = DateUtil.DaysFromToday(local_dt.Value, local_today);
 
                 // Only the nearest three days get a word. Any other distance shows the weekday
                 // name alone, e.g. a date two weeks back shows just its weekday.
-                if (diffdays == 0) s2 = "today";
-                else if (diffdays == 1) s2 = "yesterday";
-                else if (diffdays == -1) s2 = "tomorrow";
-                else s2 = StringUtil.ToString(local_dt.Value.DayOfWeek);
+                if (diffdays == 0) day_text = "today";
+                else if (diffdays == 1) day_text = "yesterday";
+                else if (diffdays == -1) day_text = "tomorrow";
+                else day_text = StringUtil.ToString(local_dt.Value.DayOfWeek);
 
 
-                res = s1 + " (" + s2 + ")";
-
-                return res;
+                return date_text + " (" + day_text + ")";
 
             }
             else return "-";
@@ -429,14 +425,12 @@ namespace DigiROP.Util
             if (local_dt != null)
             {
 
-                var s1 = DateUtil.ToString(local_dt.Value, include_time);
+                var date_text = DateUtil.ToString(local_dt.Value, include_time);
 
                 // local_dt is set here, so the default null_string is never reached.
-                var s2 = DaysFromTodayString(local_dt, local_today, future);
+                var days_text = DaysFromTodayString(local_dt, local_today, future);
 
-                var res = s1 + " (" + s2 + ")";
-
-                return res;
+                return date_text + " (" + days_text + ")";
 
             }
             else return "-";
@@ -452,23 +446,23 @@ namespace DigiROP.Util
             return UseFullScreenMode ? "Full" : "Frame";
         }
 
-        public static string ToString(HOPE.Types.ROPPatient.ActionEnum? w)
+        public static string ToString(HOPE.Types.ROPPatient.ActionEnum? action)
         {
 
             // Short list labels. Null or any other value gives an empty string.
-            if (w == HOPE.Types.ROPPatient.ActionEnum.Complete) return "Compl";
-            else if (w == HOPE.Types.ROPPatient.ActionEnum.FirstExamination) return "New";
-            else if (w == HOPE.Types.ROPPatient.ActionEnum.IncompleteExamination) return "Inc";
-            else if (w == HOPE.Types.ROPPatient.ActionEnum.NewExamination) return "Ex";
-            else if (w == HOPE.Types.ROPPatient.ActionEnum.NewTreatment) return "Tr";
+            if (action == HOPE.Types.ROPPatient.ActionEnum.Complete) return "Compl";
+            else if (action == HOPE.Types.ROPPatient.ActionEnum.FirstExamination) return "New";
+            else if (action == HOPE.Types.ROPPatient.ActionEnum.IncompleteExamination) return "Inc";
+            else if (action == HOPE.Types.ROPPatient.ActionEnum.NewExamination) return "Ex";
+            else if (action == HOPE.Types.ROPPatient.ActionEnum.NewTreatment) return "Tr";
             else return "";
         }
 
-        public static string ToString(this ScoreObservation obj, string on_empty = "")
+        public static string ToString(this ScoreObservation observation, string on_empty = "")
         {
             // As an extension method it can be called on a null observation, and then it returns
             // on_empty.
-            return obj != null ? obj.ToString(on_empty) : on_empty;
+            return observation != null ? observation.ToString(on_empty) : on_empty;
         }
     }
 }
