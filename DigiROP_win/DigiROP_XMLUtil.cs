@@ -28,10 +28,10 @@ namespace DigiROP_win
                         for (int i = 0; i < xmlReader.AttributeCount; i++)
                         {
                             xmlReader.MoveToAttribute(i);
-                            var label = xmlReader.Value;
-                            var data = xmlReader.Name;
+                            var data = xmlReader.Value;
+                            var label = xmlReader.Name;
                             // The attribute name goes in as the label and its value as the data.
-                            TryAppend(sb, data, label, "   ");
+                            TryAppend(sb, label, data, "   ");
                         }
                     }
                 }
