@@ -94,7 +94,7 @@ namespace DigiROP_win
             string json = JsonConvert.SerializeObject(studyItems);
             var content = new StringContent(json, Encoding.UTF8, "application/json");
 
-            using HttpResponseMessage responseMessage = await client.PostAsync($"{"v3/generate"}", content).ConfigureAwait(false);
+            using HttpResponseMessage responseMessage = await client.PostAsync("v3/generate", content).ConfigureAwait(false);
             var response = await responseMessage.Content.ReadAsStringAsync().ConfigureAwait(false);
             if (responseMessage.IsSuccessStatusCode)
             {
