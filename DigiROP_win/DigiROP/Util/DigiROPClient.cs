@@ -362,8 +362,7 @@ namespace DigiROP.Util
             {
                 // No server call is made unless weight, sex and age are all present; otherwise the
                 // result is null. Age is sent as a total number of days.
-                double pred = m_server.CalcPrediction(CurrentCtx, (int)bw, sex, GA.TotalDays);
-                return pred;
+                return m_server.CalcPrediction(CurrentCtx, (int)bw, sex, GA.TotalDays);
             }
             return null;
         }
@@ -373,8 +372,7 @@ namespace DigiROP.Util
             // Birth and registering clinics both resolve from the logged-in user. Involved clinics
             // come from the performer of each examination of the current patient, not from
             // patient_ref.
-            var resultingString = m_server.GetSwedROPString(CurrentCtx, patient_ref, GetBirthClinic(), GetRegisteringClinic(), GetInvolvedClinics().ToArray());
-            return resultingString;
+            return m_server.GetSwedROPString(CurrentCtx, patient_ref, GetBirthClinic(), GetRegisteringClinic(), GetInvolvedClinics().ToArray());
         }
 
         public bool SendToSwedROP(PatientRef patient_ref)
