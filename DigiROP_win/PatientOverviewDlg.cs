@@ -236,15 +236,15 @@ namespace DigiROP_win
 			if (!m_list_ctrler.InRedraw)
 			{
 				// Boundaries 3, 9 and 15 place the right-eye label over columns 3 to 9 and the
-				// left-eye label over columns 9 to 15. The printed header at 613 uses the same
+				// left-eye label over columns 9 to 15. The printed header in ToPrintString uses the same
 				// indices, so both must follow ExamListCtrler.s_HeaderFields.
 				m_list_ctrler.Calc_XLocations();
 
 				// Flytta ledtexterna 
-				var x1 = lst_exam.Location.X + m_list_ctrler.XLocations[3];
-				var x2 = lst_exam.Location.X + m_list_ctrler.XLocations[9];
+				var x1 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.R0];
+				var x2 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.L0];
 				var x3 = x2;
-				var x4 = lst_exam.Location.X + m_list_ctrler.XLocations[15];
+				var x4 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.N0];
 
 				lbl_right_eye.Location = new Point(x1, lbl_right_eye.Location.Y);
 				lbl_right_eye.Width = x2 - x1;
@@ -667,9 +667,9 @@ namespace DigiROP_win
 
 					// The header widths follow the body column positions minus one separator. With
 					// p1 = 20, p2 = 50 and a separator length of 3, the widths are 17 and 27.
-					var p1 = m.ColumnPositions[3];
-					var p2 = m.ColumnPositions[9];
-					var p3 = m.ColumnPositions[15];
+					var p1 = m.ColumnPositions[ExamListCtrler.R0];
+					var p2 = m.ColumnPositions[ExamListCtrler.L0];
+					var p3 = m.ColumnPositions[ExamListCtrler.N0];
 
 					int separator_length = m1.Separator.Length;
 					m1.ColumnWidths[0] = p1 - separator_length;
