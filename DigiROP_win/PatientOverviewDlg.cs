@@ -53,14 +53,14 @@ namespace DigiROP_win
 	
 			Apply();
 
-			// One-shot timer: T1_Tick stops it after its first Apply, about 100 ms after
+			// One-shot timer: ApplyTimer_Tick stops it after its first Apply, about 100 ms after
 			// construction.
-			t1.Tick += T1_Tick;
-			t1.Interval = 100;
-			t1.Start();
+			apply_timer.Tick += ApplyTimer_Tick;
+			apply_timer.Interval = 100;
+			apply_timer.Start();
 			ModelToView();
 		}
-		private Timer t1 = new Timer();
+		private Timer apply_timer = new Timer();
 
 
 		void OnSelected(object sender, EventArgs e)
@@ -70,10 +70,10 @@ namespace DigiROP_win
 
 		MedDreamMgr medDream = new MedDreamMgr();
 
-		private void T1_Tick(object sender, EventArgs e)
+		private void ApplyTimer_Tick(object sender, EventArgs e)
 		{
 			Apply();
-			t1.Stop();
+			apply_timer.Stop();
 		}
 
 		void ModelToView()
