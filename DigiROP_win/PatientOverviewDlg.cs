@@ -141,11 +141,11 @@ namespace DigiROP_win
 					var ticks = new PlotValueList();
 					// This steps one day at a time, but only whole-week days (Days == 0) get a
 					// tick and a label.
-					for (var wk = (int)minX; wk <= maxX; wk++)
+					for (var day = (int)minX; day <= maxX; day++)
 					{
 						var tick = new PlotValue();
 
-						var wkd = new Age(wk);
+						var wkd = new Age(day);
 						tick.X = wkd.TotalDays;
 
 						if (wkd.Days == 0)
