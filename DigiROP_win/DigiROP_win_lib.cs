@@ -95,7 +95,7 @@ namespace DigiROP_win
                     Date recommendedDate = DigiROPActionAlgorithm.CalcRecommendedFirstExamination(patient?.GestationalAge, patient?.patient?.birthDate);
                     newActivity.start = new Time(recommendedDate);
                     newActivity.code = HOPEActivityType.AP_Physical_Examination;
-                    newActivity.title = "ROP Examination";
+                    newActivity.title = DigiROPClient.ROPExaminationTitle;
                     noteText1 = "Algorithm for first examination";
                     disclaimer = DisclaimerText1;
                 }
@@ -108,12 +108,12 @@ namespace DigiROP_win
                     if (action == ROPPatient.ActionEnum.NewExamination)
                     {
                         newActivity.code = HOPEActivityType.AP_Physical_Examination;
-                        newActivity.title = "ROP Examination";
+                        newActivity.title = DigiROPClient.ROPExaminationTitle;
                     }
                     if (action == ROPPatient.ActionEnum.NewTreatment)
                     {
                         newActivity.code = HOPEActivityType.AP_Physical_Treatment;
-                        newActivity.title = "ROP Treatment";
+                        newActivity.title = DigiROPClient.ROPTreatmentTitle;
                     }
                     noteText1 = "Last examination";
                 }

@@ -384,12 +384,12 @@ namespace DigiROP_win
 						if (obs.code == ROPObservationCodes.ROPExamination)
 						{
 							newActivity = UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Examination);
-							newActivity.title = "ROP Examination";
+							newActivity.title = DigiROPClient.ROPExaminationTitle;
 						} 
 						else if (obs.code == ROPObservationCodes.ROPTreatment)
 						{
 							newActivity = UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Treatment);
-							newActivity.title = "ROP Treatment";
+							newActivity.title = DigiROPClient.ROPTreatmentTitle;
 						}
 
 						if (newActivity != null)

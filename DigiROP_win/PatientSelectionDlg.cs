@@ -116,12 +116,12 @@ namespace DigiROP_win
               if (obs.code == ROPObservationCodes.ROPExamination)
               {
                 new_act = BannerDlg.UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Examination);
-                new_act.title = "ROP Examination";
+                new_act.title = DigiROPClient.ROPExaminationTitle;
               }
               else if (obs.code == ROPObservationCodes.ROPTreatment)
               {
                 new_act = BannerDlg.UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Treatment);
-                new_act.title = "ROP Treatment";
+                new_act.title = DigiROPClient.ROPTreatmentTitle;
               }
               if (new_act != null)
               {
@@ -179,14 +179,14 @@ namespace DigiROP_win
             }
             // The title checks run after the code has been realigned above, so an activity whose
             // code was just corrected also gets the matching title in the same save.
-            if (act.code == HOPEActivityType.AP_Physical_Examination && act.title != "ROP Examination")
+            if (act.code == HOPEActivityType.AP_Physical_Examination && act.title != DigiROPClient.ROPExaminationTitle)
             {
-              act.title = "ROP Examination";
+              act.title = DigiROPClient.ROPExaminationTitle;
               is_dirty = true;
             }
-            if (act.code == HOPEActivityType.AP_Physical_Treatment && act.title != "ROP Treatment")
+            if (act.code == HOPEActivityType.AP_Physical_Treatment && act.title != DigiROPClient.ROPTreatmentTitle)
             {
-              act.title = "ROP Treatment";
+              act.title = DigiROPClient.ROPTreatmentTitle;
               is_dirty = true;
             }
             if (is_dirty)
