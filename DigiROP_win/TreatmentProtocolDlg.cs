@@ -50,8 +50,6 @@ namespace DigiROP_win
 
             this.patientBannerCtrl1.Init(BannerDlg.CurrentPatient);
 
-            CodeSystem codes = BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.Left);
-
             this.RightEyeCtrl.Init("RIGHT EYE", this.Obj, HOPE.Types.SideEnum.Right, ROPColors.RightEye, 
                                     BannerDlg.UserClient.TreatmentCodes(HOPE.Types.SideEnum.Right));
             this.LeftEyeCtrl.Init("LEFT EYE", this.Obj, HOPE.Types.SideEnum.Left, ROPColors.LeftEye, 
