@@ -12,7 +12,6 @@ namespace DigiROP_win.Ctrl
         public event EventHandler OnScoreCalculated;
 
         public Observation Examination; 
-        StageCtrl s1 = new StageCtrl();
         public SideEnum Side;
 
         /// <summary>
@@ -33,8 +32,6 @@ namespace DigiROP_win.Ctrl
             option_Ctrl.Click += On_Click;
             ynCtrl_hemmorage.Click += On_Click;
             ynCtrl_notch.Click += On_Click;
-
-            s1.Location = new System.Drawing.Point(20, 52);
 
         }
 
