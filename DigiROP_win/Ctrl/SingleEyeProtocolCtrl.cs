@@ -80,11 +80,11 @@ namespace DigiROP_win.Ctrl
 
         protected void ModelToView()
         {
-            var stage1 = Examination.Stage(Side, AspectEnum.Nasal);
-            var stage2 = Examination.Stage(Side, AspectEnum.Temporal);
+            var nasal_stage = Examination.Stage(Side, AspectEnum.Nasal);
+            var temporal_stage = Examination.Stage(Side, AspectEnum.Temporal);
 
             // Either side at Stage_5 clears the option picker; this runs on every refresh.
-            if (stage1 == StageCode.Stage_5 || stage2 == StageCode.Stage_5)
+            if (nasal_stage == StageCode.Stage_5 || temporal_stage == StageCode.Stage_5)
                 option_Ctrl.Select(null);
 
             scoreCtrl1.Score = Examination.CalcScore2(Side)?.Score;
