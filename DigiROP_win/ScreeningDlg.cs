@@ -41,14 +41,14 @@ namespace DigiROP_win
         private SingleEyeProtocolCtrl eyeProtocolCtrl_L;
         private Button but_save_exit;
         private SingleEyeProtocolCtrl eyeProtocolCtrl_R;
-        private Label label10;
+        private Label lbl_comments_hint;
         private NextActivityCtrl nextActivityCtrl1;
-        private Label label3;
-        private Label label4;
+        private Label lbl_next_activity;
+        private Label lbl_comments;
         private ObservationTimeCtrl observationTimeCtrl1;
         private Button but_remove;
         private Panel panel_screening_only;
-        private Label label2;
+        private Label lbl_oxygen;
         private Button but_plus;
         private Button but_plus_fast;
         private Button but_minus;
@@ -58,7 +58,7 @@ namespace DigiROP_win
         private Button but_oxygen_percent;
         private Label lbl_oxygen_unit;
         private Panel pnl_oxygen;
-        private Label label5;
+        private Label lbl_diagnosis;
         private ComboBox cb_diagnosis;
         private CheckBox cb_deceased;
 
@@ -189,8 +189,8 @@ namespace DigiROP_win
                     }
 
                     rtxt_comments.Visible = true;
-                    label10.Visible = true;
-                    label4.Visible = true;
+                    lbl_comments_hint.Visible = true;
+                    lbl_comments.Visible = true;
                 }
 
                 if (m_mode == DlgMode.Screening)
@@ -314,10 +314,10 @@ namespace DigiROP_win
             this.eyeProtocolCtrl_L = new SingleEyeProtocolCtrl();
             this.but_save_exit = new Button();
             this.eyeProtocolCtrl_R = new SingleEyeProtocolCtrl();
-            this.label10 = new Label();
+            this.lbl_comments_hint = new Label();
             this.nextActivityCtrl1 = new NextActivityCtrl();
-            this.label3 = new Label();
-            this.label4 = new Label();
+            this.lbl_next_activity = new Label();
+            this.lbl_comments = new Label();
             this.observationTimeCtrl1 = new ObservationTimeCtrl();
             this.but_remove = new Button();
             this.panel_screening_only = new Panel();
@@ -329,8 +329,8 @@ namespace DigiROP_win
             this.but_plus = new Button();
             this.but_minus_fast = new Button();
             this.but_minus = new Button();
-            this.label5 = new Label();
-            this.label2 = new Label();
+            this.lbl_diagnosis = new Label();
+            this.lbl_oxygen = new Label();
             this.but_oxygen_lpermin = new Button();
             this.but_oxygen_percent = new Button();
             this.cb_deceased = new CheckBox();
@@ -387,14 +387,14 @@ namespace DigiROP_win
             this.eyeProtocolCtrl_R.Size = new Size(640, 375);
             this.eyeProtocolCtrl_R.TabIndex = 7;
 
-            this.label10.AutoSize = true;
-            this.label10.Font = new Font("Microsoft Sans Serif", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label10.ForeColor = Color.FromArgb(0, 120, 148);
-            this.label10.Location = new Point(1, 200);
-            this.label10.Name = "label10";
-            this.label10.Size = new Size(169, 13);
-            this.label10.TabIndex = 10;
-            this.label10.Text = "double-click to edit in new window";
+            this.lbl_comments_hint.AutoSize = true;
+            this.lbl_comments_hint.Font = new Font("Microsoft Sans Serif", 8F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_comments_hint.ForeColor = Color.FromArgb(0, 120, 148);
+            this.lbl_comments_hint.Location = new Point(1, 200);
+            this.lbl_comments_hint.Name = "lbl_comments_hint";
+            this.lbl_comments_hint.Size = new Size(169, 13);
+            this.lbl_comments_hint.TabIndex = 10;
+            this.lbl_comments_hint.Text = "double-click to edit in new window";
 
             this.nextActivityCtrl1.BackColor = Color.White;
             this.nextActivityCtrl1.BorderStyle = BorderStyle.FixedSingle;
@@ -406,23 +406,23 @@ namespace DigiROP_win
             this.nextActivityCtrl1.TabIndex = 11;
             this.nextActivityCtrl1.Value = null;
 
-            this.label3.AutoSize = true;
-            this.label3.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label3.ForeColor = Color.FromArgb(0, 120, 148);
-            this.label3.Location = new Point(641, 4);
-            this.label3.Name = "label3";
-            this.label3.Size = new Size(92, 20);
-            this.label3.TabIndex = 10;
-            this.label3.Text = "Next activity";
+            this.lbl_next_activity.AutoSize = true;
+            this.lbl_next_activity.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_next_activity.ForeColor = Color.FromArgb(0, 120, 148);
+            this.lbl_next_activity.Location = new Point(641, 4);
+            this.lbl_next_activity.Name = "lbl_next_activity";
+            this.lbl_next_activity.Size = new Size(92, 20);
+            this.lbl_next_activity.TabIndex = 10;
+            this.lbl_next_activity.Text = "Next activity";
 
-            this.label4.AutoSize = true;
-            this.label4.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label4.ForeColor = Color.FromArgb(0, 120, 148);
-            this.label4.Location = new Point(3, 89);
-            this.label4.Name = "label4";
-            this.label4.Size = new Size(86, 20);
-            this.label4.TabIndex = 10;
-            this.label4.Text = "Comments";
+            this.lbl_comments.AutoSize = true;
+            this.lbl_comments.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_comments.ForeColor = Color.FromArgb(0, 120, 148);
+            this.lbl_comments.Location = new Point(3, 89);
+            this.lbl_comments.Name = "lbl_comments";
+            this.lbl_comments.Size = new Size(86, 20);
+            this.lbl_comments.TabIndex = 10;
+            this.lbl_comments.Text = "Comments";
 
             this.observationTimeCtrl1.Time = null;
             this.observationTimeCtrl1.Location = new Point(647, 719);
@@ -445,14 +445,14 @@ namespace DigiROP_win
             this.panel_screening_only.Controls.Add(this.cb_diagnosis);
             this.panel_screening_only.Controls.Add(this.pnl_oxygen);
             this.panel_screening_only.Controls.Add(this.rtxt_comments);
-            this.panel_screening_only.Controls.Add(this.label10);
-            this.panel_screening_only.Controls.Add(this.label5);
-            this.panel_screening_only.Controls.Add(this.label2);
+            this.panel_screening_only.Controls.Add(this.lbl_comments_hint);
+            this.panel_screening_only.Controls.Add(this.lbl_diagnosis);
+            this.panel_screening_only.Controls.Add(this.lbl_oxygen);
             this.panel_screening_only.Controls.Add(this.but_oxygen_lpermin);
             this.panel_screening_only.Controls.Add(this.but_oxygen_percent);
-            this.panel_screening_only.Controls.Add(this.label3);
+            this.panel_screening_only.Controls.Add(this.lbl_next_activity);
             this.panel_screening_only.Controls.Add(this.nextActivityCtrl1);
-            this.panel_screening_only.Controls.Add(this.label4);
+            this.panel_screening_only.Controls.Add(this.lbl_comments);
             this.panel_screening_only.Location = new Point(12, 511);
             this.panel_screening_only.Name = "panel_screening_only";
             this.panel_screening_only.Size = new Size(1261, 221);
@@ -530,23 +530,23 @@ namespace DigiROP_win
             this.but_minus.Text = "-1";
             this.but_minus.UseVisualStyleBackColor = true;
 
-            this.label5.AutoSize = true;
-            this.label5.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label5.ForeColor = Color.FromArgb(0, 120, 148);
-            this.label5.Location = new Point(518, 3);
-            this.label5.Name = "label5";
-            this.label5.Size = new Size(85, 20);
-            this.label5.TabIndex = 10;
-            this.label5.Text = "diagnosis";
+            this.lbl_diagnosis.AutoSize = true;
+            this.lbl_diagnosis.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_diagnosis.ForeColor = Color.FromArgb(0, 120, 148);
+            this.lbl_diagnosis.Location = new Point(518, 3);
+            this.lbl_diagnosis.Name = "lbl_diagnosis";
+            this.lbl_diagnosis.Size = new Size(85, 20);
+            this.lbl_diagnosis.TabIndex = 10;
+            this.lbl_diagnosis.Text = "diagnosis";
 
-            this.label2.AutoSize = true;
-            this.label2.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.label2.ForeColor = Color.FromArgb(0, 120, 148);
-            this.label2.Location = new Point(6, 3);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(203, 20);
-            this.label2.TabIndex = 10;
-            this.label2.Text = "oxygen supplementation";
+            this.lbl_oxygen.AutoSize = true;
+            this.lbl_oxygen.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_oxygen.ForeColor = Color.FromArgb(0, 120, 148);
+            this.lbl_oxygen.Location = new Point(6, 3);
+            this.lbl_oxygen.Name = "lbl_oxygen";
+            this.lbl_oxygen.Size = new Size(203, 20);
+            this.lbl_oxygen.TabIndex = 10;
+            this.lbl_oxygen.Text = "oxygen supplementation";
 
             this.but_oxygen_lpermin.Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.but_oxygen_lpermin.ForeColor = Color.FromArgb(0, 120, 148);
