@@ -29,7 +29,7 @@ namespace DigiROP_win
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PatientSelectionDlg));
-      this.label2 = new System.Windows.Forms.Label();
+      this.lbl_search_hint = new System.Windows.Forms.Label();
       this.but_search_active = new System.Windows.Forms.Button();
       this.txt_search = new System.Windows.Forms.TextBox();
       this.list_patient = new System.Windows.Forms.ListView();
@@ -46,13 +46,13 @@ namespace DigiROP_win
       this.cb_today_only = new System.Windows.Forms.CheckBox();
       this.cb_location = new System.Windows.Forms.CheckBox();
       this.but_search = new System.Windows.Forms.Button();
-      this.groupBox1 = new System.Windows.Forms.GroupBox();
-      this.label3 = new System.Windows.Forms.Label();
+      this.grp_search_filter = new System.Windows.Forms.GroupBox();
+      this.lbl_id_format = new System.Windows.Forms.Label();
       this.but_edit_activity = new System.Windows.Forms.Button();
       this.but_add_activities = new System.Windows.Forms.Button();
       this.but_adjust_activities = new System.Windows.Forms.Button();
       this.but_patient_list = new System.Windows.Forms.Button();
-      this.groupBox1.SuspendLayout();
+      this.grp_search_filter.SuspendLayout();
       this.SuspendLayout();
       // 
       // but_back1
@@ -75,15 +75,15 @@ namespace DigiROP_win
       // 
       this.but_about.FlatAppearance.BorderColor = System.Drawing.Color.DarkGray;
       // 
-      // label2
+      // lbl_search_hint
       // 
-      this.label2.AutoSize = true;
-      this.label2.Location =  new System.Drawing.Point(4, 53);
-      this.label2.Margin =  new System.Windows.Forms.Padding(4, 0, 4, 0);
-      this.label2.Name = "label2";
-      this.label2.Size =  new System.Drawing.Size(170, 13);
-      this.label2.TabIndex = 2;
-      this.label2.Text = "Specifiy part of name or ID number";
+      this.lbl_search_hint.AutoSize = true;
+      this.lbl_search_hint.Location =  new System.Drawing.Point(4, 53);
+      this.lbl_search_hint.Margin =  new System.Windows.Forms.Padding(4, 0, 4, 0);
+      this.lbl_search_hint.Name = "lbl_search_hint";
+      this.lbl_search_hint.Size =  new System.Drawing.Size(170, 13);
+      this.lbl_search_hint.TabIndex = 2;
+      this.lbl_search_hint.Text = "Specifiy part of name or ID number";
       // 
       // but_search_active
       // 
@@ -314,34 +314,34 @@ namespace DigiROP_win
       this.but_search.UseVisualStyleBackColor = false;
       this.but_search.Click += new System.EventHandler(this.but_search_Click);
       // 
-      // groupBox1
+      // grp_search_filter
       // 
-      this.groupBox1.BackColor =  System.Drawing.Color.FromArgb(224, 224, 224);
-      this.groupBox1.Controls.Add(this.but_clear);
-      this.groupBox1.Controls.Add(this.txt_search);
-      this.groupBox1.Controls.Add(this.cb_location);
-      this.groupBox1.Controls.Add(this.label3);
-      this.groupBox1.Controls.Add(this.label2);
-      this.groupBox1.Controls.Add(this.cb_today_only);
-      this.groupBox1.Controls.Add(this.cb_active_only);
-      this.groupBox1.Controls.Add(this.cmb_location);
-      this.groupBox1.Location =  new System.Drawing.Point(14, 39);
-      this.groupBox1.Name = "groupBox1";
-      this.groupBox1.RightToLeft =  System.Windows.Forms.RightToLeft.No;
-      this.groupBox1.Size =  new System.Drawing.Size(950, 84);
-      this.groupBox1.TabIndex = 0;
-      this.groupBox1.TabStop = false;
-      this.groupBox1.Text = "Search filter";
+      this.grp_search_filter.BackColor =  System.Drawing.Color.FromArgb(224, 224, 224);
+      this.grp_search_filter.Controls.Add(this.but_clear);
+      this.grp_search_filter.Controls.Add(this.txt_search);
+      this.grp_search_filter.Controls.Add(this.cb_location);
+      this.grp_search_filter.Controls.Add(this.lbl_id_format);
+      this.grp_search_filter.Controls.Add(this.lbl_search_hint);
+      this.grp_search_filter.Controls.Add(this.cb_today_only);
+      this.grp_search_filter.Controls.Add(this.cb_active_only);
+      this.grp_search_filter.Controls.Add(this.cmb_location);
+      this.grp_search_filter.Location =  new System.Drawing.Point(14, 39);
+      this.grp_search_filter.Name = "grp_search_filter";
+      this.grp_search_filter.RightToLeft =  System.Windows.Forms.RightToLeft.No;
+      this.grp_search_filter.Size =  new System.Drawing.Size(950, 84);
+      this.grp_search_filter.TabIndex = 0;
+      this.grp_search_filter.TabStop = false;
+      this.grp_search_filter.Text = "Search filter";
       // 
-      // label3
+      // lbl_id_format
       // 
-      this.label3.AutoSize = true;
-      this.label3.Location =  new System.Drawing.Point(4, 68);
-      this.label3.Margin =  new System.Windows.Forms.Padding(4, 0, 4, 0);
-      this.label3.Name = "label3";
-      this.label3.Size =  new System.Drawing.Size(299, 13);
-      this.label3.TabIndex = 2;
-      this.label3.Text = "or full ID number on format yyyymmddnnnn or yyyymmdd-nnnn.";
+      this.lbl_id_format.AutoSize = true;
+      this.lbl_id_format.Location =  new System.Drawing.Point(4, 68);
+      this.lbl_id_format.Margin =  new System.Windows.Forms.Padding(4, 0, 4, 0);
+      this.lbl_id_format.Name = "lbl_id_format";
+      this.lbl_id_format.Size =  new System.Drawing.Size(299, 13);
+      this.lbl_id_format.TabIndex = 2;
+      this.lbl_id_format.Text = "or full ID number on format yyyymmddnnnn or yyyymmdd-nnnn.";
       // 
       // but_edit_activity
       // 
@@ -396,7 +396,7 @@ namespace DigiROP_win
       this.Controls.Add(this.but_patient_list);
       this.Controls.Add(this.but_adjust_activities);
       this.Controls.Add(this.but_add_activities);
-      this.Controls.Add(this.groupBox1);
+      this.Controls.Add(this.grp_search_filter);
       this.Controls.Add(this.cb_all);
       this.Controls.Add(this.list_patient);
       this.Controls.Add(this.but_edit_activity);
@@ -423,12 +423,12 @@ namespace DigiROP_win
       this.Controls.SetChildIndex(this.but_edit_activity, 0);
       this.Controls.SetChildIndex(this.list_patient, 0);
       this.Controls.SetChildIndex(this.cb_all, 0);
-      this.Controls.SetChildIndex(this.groupBox1, 0);
+      this.Controls.SetChildIndex(this.grp_search_filter, 0);
       this.Controls.SetChildIndex(this.but_add_activities, 0);
       this.Controls.SetChildIndex(this.but_adjust_activities, 0);
       this.Controls.SetChildIndex(this.but_patient_list, 0);
-      this.groupBox1.ResumeLayout(false);
-      this.groupBox1.PerformLayout();
+      this.grp_search_filter.ResumeLayout(false);
+      this.grp_search_filter.PerformLayout();
       this.ResumeLayout(false);
       this.PerformLayout();
 
@@ -436,7 +436,7 @@ namespace DigiROP_win
 
     #endregion
 
-    private System.Windows.Forms.Label label2;
+    private System.Windows.Forms.Label lbl_search_hint;
     private System.Windows.Forms.Button but_search_active;
     private System.Windows.Forms.TextBox txt_search;
     private System.Windows.Forms.ListView list_patient;
@@ -453,11 +453,11 @@ namespace DigiROP_win
     private System.Windows.Forms.CheckBox cb_today_only;
     private System.Windows.Forms.CheckBox cb_location;
     private System.Windows.Forms.Button but_search;
-    private System.Windows.Forms.GroupBox groupBox1;
+    private System.Windows.Forms.GroupBox grp_search_filter;
     private System.Windows.Forms.Button but_edit_activity;
     private System.Windows.Forms.Button but_add_activities;
     private System.Windows.Forms.Button but_adjust_activities;
-    private System.Windows.Forms.Label label3;
+    private System.Windows.Forms.Label lbl_id_format;
     private System.Windows.Forms.Button but_patient_list;
   }
 }
