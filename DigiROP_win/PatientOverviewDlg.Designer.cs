@@ -23,7 +23,7 @@ namespace DigiROP_win
         }
 
         private System.Windows.Forms.ListView lst_exam;
-		private System.Windows.Forms.Panel panel4;
+		private System.Windows.Forms.Panel pnl_buttons;
 		private System.Windows.Forms.Button but_terminate_episode;
 		private System.Windows.Forms.Button but_swedrop;
 		private System.Windows.Forms.Button but_print;
@@ -54,7 +54,7 @@ namespace DigiROP_win
         {
             this.components = new System.ComponentModel.Container();
             this.lst_exam = new System.Windows.Forms.ListView();
-            this.panel4 = new System.Windows.Forms.Panel();
+            this.pnl_buttons = new System.Windows.Forms.Panel();
             this.but_mark_as_swedroped = new System.Windows.Forms.Button();
             this.but_retcam = new System.Windows.Forms.Button();
             this.but_edit_patient = new System.Windows.Forms.Button();
@@ -74,7 +74,7 @@ namespace DigiROP_win
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.patientBannerCtrl1 = new DigiROP_win.PatientBannerCtrl();
             this.formsPlot1 = new ScottPlot.FormsPlot();
-            this.panel4.SuspendLayout();
+            this.pnl_buttons.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -115,25 +115,25 @@ namespace DigiROP_win
             this.lst_exam.View = System.Windows.Forms.View.Details;
             this.lst_exam.ColumnWidthChanged += new System.Windows.Forms.ColumnWidthChangedEventHandler(this.lst_exam_ColumnWidthChanged);
             // 
-            // panel4
+            // pnl_buttons
             // 
-            this.panel4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.panel4.BackColor = System.Drawing.Color.Transparent;
-            this.panel4.Controls.Add(this.but_mark_as_swedroped);
-            this.panel4.Controls.Add(this.but_retcam);
-            this.panel4.Controls.Add(this.but_edit_patient);
-            this.panel4.Controls.Add(this.but_terminate_episode);
-            this.panel4.Controls.Add(this.but_swedrop);
-            this.panel4.Controls.Add(this.but_new_activity);
-            this.panel4.Controls.Add(this.but_reload);
-            this.panel4.Controls.Add(this.but_print);
-            this.panel4.Controls.Add(this.but_treatment);
-            this.panel4.Controls.Add(this.but_start_exam);
-            this.panel4.Controls.Add(this.but_back2);
-            this.panel4.Location = new System.Drawing.Point(0, 716);
-            this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(1273, 72);
-            this.panel4.TabIndex = 2;
+            this.pnl_buttons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.pnl_buttons.BackColor = System.Drawing.Color.Transparent;
+            this.pnl_buttons.Controls.Add(this.but_mark_as_swedroped);
+            this.pnl_buttons.Controls.Add(this.but_retcam);
+            this.pnl_buttons.Controls.Add(this.but_edit_patient);
+            this.pnl_buttons.Controls.Add(this.but_terminate_episode);
+            this.pnl_buttons.Controls.Add(this.but_swedrop);
+            this.pnl_buttons.Controls.Add(this.but_new_activity);
+            this.pnl_buttons.Controls.Add(this.but_reload);
+            this.pnl_buttons.Controls.Add(this.but_print);
+            this.pnl_buttons.Controls.Add(this.but_treatment);
+            this.pnl_buttons.Controls.Add(this.but_start_exam);
+            this.pnl_buttons.Controls.Add(this.but_back2);
+            this.pnl_buttons.Location = new System.Drawing.Point(0, 716);
+            this.pnl_buttons.Name = "pnl_buttons";
+            this.pnl_buttons.Size = new System.Drawing.Size(1273, 72);
+            this.pnl_buttons.TabIndex = 2;
             // 
             // but_mark_as_swedroped
             // 
@@ -390,12 +390,12 @@ namespace DigiROP_win
             this.Controls.Add(this.lbl_left_eye);
             this.Controls.Add(this.lbl_right_eye);
             this.Controls.Add(this.lst_exam);
-            this.Controls.Add(this.panel4);
+            this.Controls.Add(this.pnl_buttons);
             this.Name = "PatientOverviewDlg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Patient overview dlg";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.PatientOverviewDlg_FormClosed);
-            this.Controls.SetChildIndex(this.panel4, 0);
+            this.Controls.SetChildIndex(this.pnl_buttons, 0);
             this.Controls.SetChildIndex(this.lst_exam, 0);
             this.Controls.SetChildIndex(this.lbl_right_eye, 0);
             this.Controls.SetChildIndex(this.lbl_left_eye, 0);
@@ -403,7 +403,7 @@ namespace DigiROP_win
             this.Controls.SetChildIndex(this.tabControl1, 0);
             this.Controls.SetChildIndex(this.patientBannerCtrl1, 0);
             this.Controls.SetChildIndex(this.formsPlot1, 0);
-            this.panel4.ResumeLayout(false);
+            this.pnl_buttons.ResumeLayout(false);
             this.tabControl1.ResumeLayout(false);
             this.ResumeLayout(false);
 
