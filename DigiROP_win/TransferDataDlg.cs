@@ -15,9 +15,9 @@ namespace DigiROP_win
         DigiROPClient m_src_client;
         private Button but_transfer;
         private System.Windows.Forms.Button but_close;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label lbl_local_caption;
+        private System.Windows.Forms.Label lbl_server_caption;
+        private System.Windows.Forms.Label lbl_title;
         private System.Windows.Forms.Label lbl_local;
         private System.Windows.Forms.Label lbl_server;
         private System.Windows.Forms.Label lbl_status;
@@ -106,9 +106,9 @@ namespace DigiROP_win
         {
             but_transfer = new Button();
             but_close = new System.Windows.Forms.Button();
-            label2 = new System.Windows.Forms.Label();
-            label3 = new System.Windows.Forms.Label();
-            label4 = new System.Windows.Forms.Label();
+            lbl_local_caption = new System.Windows.Forms.Label();
+            lbl_server_caption = new System.Windows.Forms.Label();
+            lbl_title = new System.Windows.Forms.Label();
             lbl_local = new System.Windows.Forms.Label();
             lbl_server = new System.Windows.Forms.Label();
             lbl_status = new System.Windows.Forms.Label();
@@ -159,35 +159,35 @@ namespace DigiROP_win
             but_close.UseVisualStyleBackColor = false;
             but_close.Click += but_cancel_Click;
             // 
-            // label2
+            // lbl_local_caption
             // 
-            label2.AutoSize = true;
-            label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            label2.Location = new System.Drawing.Point(395, 286);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(122, 24);
-            label2.TabIndex = 14;
-            label2.Text = "Local storage";
+            lbl_local_caption.AutoSize = true;
+            lbl_local_caption.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            lbl_local_caption.Location = new System.Drawing.Point(395, 286);
+            lbl_local_caption.Name = "lbl_local_caption";
+            lbl_local_caption.Size = new System.Drawing.Size(122, 24);
+            lbl_local_caption.TabIndex = 14;
+            lbl_local_caption.Text = "Local storage";
             // 
-            // label3
+            // lbl_server_caption
             // 
-            label3.AutoSize = true;
-            label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            label3.Location = new System.Drawing.Point(395, 329);
-            label3.Name = "label3";
-            label3.Size = new System.Drawing.Size(132, 24);
-            label3.TabIndex = 14;
-            label3.Text = "Server storage";
+            lbl_server_caption.AutoSize = true;
+            lbl_server_caption.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            lbl_server_caption.Location = new System.Drawing.Point(395, 329);
+            lbl_server_caption.Name = "lbl_server_caption";
+            lbl_server_caption.Size = new System.Drawing.Size(132, 24);
+            lbl_server_caption.TabIndex = 14;
+            lbl_server_caption.Text = "Server storage";
             // 
-            // label4
+            // lbl_title
             // 
-            label4.AutoSize = true;
-            label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F);
-            label4.Location = new System.Drawing.Point(317, 136);
-            label4.Name = "label4";
-            label4.Size = new System.Drawing.Size(640, 29);
-            label4.TabIndex = 14;
-            label4.Text = "Transfer data from local computer (tablet) to server storage";
+            lbl_title.AutoSize = true;
+            lbl_title.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F);
+            lbl_title.Location = new System.Drawing.Point(317, 136);
+            lbl_title.Name = "lbl_title";
+            lbl_title.Size = new System.Drawing.Size(640, 29);
+            lbl_title.TabIndex = 14;
+            lbl_title.Text = "Transfer data from local computer (tablet) to server storage";
             // 
             // lbl_local
             // 
@@ -226,20 +226,20 @@ namespace DigiROP_win
             ClientSize = new System.Drawing.Size(1280, 800);
             Controls.Add(lbl_status);
             Controls.Add(lbl_server);
-            Controls.Add(label3);
-            Controls.Add(label4);
+            Controls.Add(lbl_server_caption);
+            Controls.Add(lbl_title);
             Controls.Add(lbl_local);
-            Controls.Add(label2);
+            Controls.Add(lbl_local_caption);
             Controls.Add(but_transfer);
             Controls.Add(but_close);
             Name = "TransferDataDlg";
             Text = "TransferDataDlg";
             Controls.SetChildIndex(but_close, 0);
             Controls.SetChildIndex(but_transfer, 0);
-            Controls.SetChildIndex(label2, 0);
+            Controls.SetChildIndex(lbl_local_caption, 0);
             Controls.SetChildIndex(lbl_local, 0);
-            Controls.SetChildIndex(label4, 0);
-            Controls.SetChildIndex(label3, 0);
+            Controls.SetChildIndex(lbl_title, 0);
+            Controls.SetChildIndex(lbl_server_caption, 0);
             Controls.SetChildIndex(lbl_server, 0);
             Controls.SetChildIndex(lbl_status, 0);
             ResumeLayout(false);
