@@ -50,7 +50,7 @@ namespace DigiROP_win
         {
             // The previous cursor is restored in finally, so the wait cursor never stays on after
             // an error.
-            var v = Cursor;
+            var prev_cursor = Cursor;
             try
             {
                 Cursor = Cursors.WaitCursor;
@@ -74,7 +74,7 @@ namespace DigiROP_win
             }
             finally
             {
-                Cursor = v;
+                Cursor = prev_cursor;
             }
         }
         #region Event handling
