@@ -36,7 +36,7 @@ namespace DigiROP_win
         protected HOPE.Types.Code Transfer = new HOPE.Types.Code("Transfer");
         protected HOPE.Types.Code Discharge = new HOPE.Types.Code("Discharge");
         private System.Windows.Forms.ComboBox cmb_admitt_location;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lbl_current_location_caption;
         private System.Windows.Forms.Label lbl_admitt;
         private System.Windows.Forms.Label lbl_current_location;
         private System.Windows.Forms.Button but_save_exit;
@@ -155,7 +155,7 @@ namespace DigiROP_win
         private void InitializeComponent()
         {
             cmb_admitt_location = new System.Windows.Forms.ComboBox();
-            label2 = new System.Windows.Forms.Label();
+            lbl_current_location_caption = new System.Windows.Forms.Label();
             lbl_admitt = new System.Windows.Forms.Label();
             lbl_current_location = new System.Windows.Forms.Label();
             but_save_exit = new System.Windows.Forms.Button();
@@ -193,15 +193,15 @@ namespace DigiROP_win
             cmb_admitt_location.TabIndex = 8;
             cmb_admitt_location.Text = "Näl";
             // 
-            // label2
+            // lbl_current_location_caption
             // 
-            label2.AutoSize = true;
-            label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            label2.Location = new System.Drawing.Point(17, 13);
-            label2.Name = "label2";
-            label2.Size = new System.Drawing.Size(147, 24);
-            label2.TabIndex = 9;
-            label2.Text = "Current location:";
+            lbl_current_location_caption.AutoSize = true;
+            lbl_current_location_caption.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            lbl_current_location_caption.Location = new System.Drawing.Point(17, 13);
+            lbl_current_location_caption.Name = "lbl_current_location_caption";
+            lbl_current_location_caption.Size = new System.Drawing.Size(147, 24);
+            lbl_current_location_caption.TabIndex = 9;
+            lbl_current_location_caption.Text = "Current location:";
             // 
             // lbl_admitt
             // 
@@ -282,7 +282,7 @@ namespace DigiROP_win
             panel1.Controls.Add(lbl_transfer);
             panel1.Controls.Add(cmb_admitt_location);
             panel1.Controls.Add(lbl_admitt);
-            panel1.Controls.Add(label2);
+            panel1.Controls.Add(lbl_current_location_caption);
             panel1.Controls.Add(lbl_current_location);
             panel1.ForeColor = System.Drawing.Color.FromArgb(0, 120, 148);
             panel1.Location = new System.Drawing.Point(382, 296);
