@@ -391,8 +391,8 @@ namespace DigiROP_win
       // Rows follow the order of the last search results, not the list view's current order.
       for (int i=0;i< Patients.Count; i++)
       {
-        ROPPatient rop_patien = Patients[i].Obj;
-        Patient patient = rop_patien?.patient;
+        ROPPatient rop_patient = Patients[i].Obj;
+        Patient patient = rop_patient?.patient;
         pm["pnr",i]= patient.identifierDisplay;
         pm["name",i]= patient.name.ToString();
         pm["history", i] = patient.history.ToString();
