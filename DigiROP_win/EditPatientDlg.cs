@@ -119,22 +119,22 @@ namespace DigiROP_win
             if (!ReadNumbers(out Age ga, out int? bw)) return false;
 
             Identifier entered = new Identifier(txt_identifier.Text.Trim());
-            ValidateIdentifierResult id = null;
+            ValidateIdentifierResult validation = null;
             if (!txt_identifier.ReadOnly)
             {
-                id = UserClient.ValidateIdentifier(entered);
-                lbl_identifier_error.Text = IdentifierError(id) ?? "";
+                validation = UserClient.ValidateIdentifier(entered);
+                lbl_identifier_error.Text = IdentifierError(validation) ?? "";
                 if (lbl_identifier_error.Text != "") return false;
             }
             int? prediction = CalcPrediction(ga, bw);
 
             ROPPatient rop = CurrentPatient;
             Patient p = rop.patient;
-            if (id != null)
+            if (validation != null)
             {
                 // The server returns the number normalised and in display form.
-                p.identifier = id.identifier ?? entered;
-                p.identifierDisplay = id.identifierDisplay ?? entered.value;
+                p.identifier = validation.identifier ?? entered;
+                p.identifierDisplay = validation.identifierDisplay ?? entered.value;
             }
             p.name = new HumanName(txt_family.Text.Trim(), txt_given.Text.Trim());
             p.gender = m_gender_ctrlr.SelectedCode();
