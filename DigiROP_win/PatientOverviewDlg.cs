@@ -53,14 +53,14 @@ namespace DigiROP_win
 	
 			Apply();
 
-			// One-shot timer: T1_Tick stops it after its first Apply, about 100 ms after
+			// One-shot timer: ApplyTimer_Tick stops it after its first Apply, about 100 ms after
 			// construction.
-			t1.Tick += T1_Tick;
-			t1.Interval = 100;
-			t1.Start();
+			apply_timer.Tick += ApplyTimer_Tick;
+			apply_timer.Interval = 100;
+			apply_timer.Start();
 			ModelToView();
 		}
-		private Timer t1 = new Timer();
+		private Timer apply_timer = new Timer();
 
 
 		void OnSelected(object sender, EventArgs e)
@@ -70,10 +70,10 @@ namespace DigiROP_win
 
 		MedDreamMgr medDream = new MedDreamMgr();
 
-		private void T1_Tick(object sender, EventArgs e)
+		private void ApplyTimer_Tick(object sender, EventArgs e)
 		{
 			Apply();
-			t1.Stop();
+			apply_timer.Stop();
 		}
 
 		void ModelToView()
@@ -141,11 +141,11 @@ namespace DigiROP_win
 					var ticks = new PlotValueList();
 					// This steps one day at a time, but only whole-week days (Days == 0) get a
 					// tick and a label.
-					for (var wk = (int)minX; wk <= maxX; wk++)
+					for (var day = (int)minX; day <= maxX; day++)
 					{
 						var tick = new PlotValue();
 
-						var wkd = new Age(wk);
+						var wkd = new Age(day);
 						tick.X = wkd.TotalDays;
 
 						if (wkd.Days == 0)
@@ -236,15 +236,15 @@ namespace DigiROP_win
 			if (!m_list_ctrler.InRedraw)
 			{
 				// Boundaries 3, 9 and 15 place the right-eye label over columns 3 to 9 and the
-				// left-eye label over columns 9 to 15. The printed header at 613 uses the same
+				// left-eye label over columns 9 to 15. The printed header in ToPrintString uses the same
 				// indices, so both must follow ExamListCtrler.s_HeaderFields.
 				m_list_ctrler.Calc_XLocations();
 
 				// Flytta ledtexterna 
-				var x1 = lst_exam.Location.X + m_list_ctrler.XLocations[3];
-				var x2 = lst_exam.Location.X + m_list_ctrler.XLocations[9];
+				var x1 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.R0];
+				var x2 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.L0];
 				var x3 = x2;
-				var x4 = lst_exam.Location.X + m_list_ctrler.XLocations[15];
+				var x4 = lst_exam.Location.X + m_list_ctrler.XLocations[ExamListCtrler.N0];
 
 				lbl_right_eye.Location = new Point(x1, lbl_right_eye.Location.Y);
 				lbl_right_eye.Width = x2 - x1;
@@ -384,12 +384,12 @@ namespace DigiROP_win
 						if (obs.code == ROPObservationCodes.ROPExamination)
 						{
 							newActivity = UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Examination);
-							newActivity.title = "ROP Examination";
+							newActivity.title = DigiROPClient.ROPExaminationTitle;
 						} 
 						else if (obs.code == ROPObservationCodes.ROPTreatment)
 						{
 							newActivity = UserClient.CreateEmptyActivity(HOPEActivityType.AP_Physical_Treatment);
-							newActivity.title = "ROP Treatment";
+							newActivity.title = DigiROPClient.ROPTreatmentTitle;
 						}
 
 						if (newActivity != null)
@@ -667,9 +667,9 @@ namespace DigiROP_win
 
 					// The header widths follow the body column positions minus one separator. With
 					// p1 = 20, p2 = 50 and a separator length of 3, the widths are 17 and 27.
-					var p1 = m.ColumnPositions[3];
-					var p2 = m.ColumnPositions[9];
-					var p3 = m.ColumnPositions[15];
+					var p1 = m.ColumnPositions[ExamListCtrler.R0];
+					var p2 = m.ColumnPositions[ExamListCtrler.L0];
+					var p3 = m.ColumnPositions[ExamListCtrler.N0];
 
 					int separator_length = m1.Separator.Length;
 					m1.ColumnWidths[0] = p1 - separator_length;
