@@ -25,14 +25,14 @@ namespace ZALTANO
 		}
 		private void but_cancel_Click(object sender, EventArgs e)
 		{
-			isNull2 = true;
+			isNull = true;
 			set_display_format();
 			if (this.ValueChanged != null)
 				this.ValueChanged(sender, e);
 		}
 		public DateTime? GetValue()
 		{
-			return isNull2 ? null : (DateTime?)m_view.Value;
+			return isNull ? null : (DateTime?)m_view.Value;
 		}
 		public void SetValue(DateTime? value)
 		{
@@ -42,23 +42,23 @@ namespace ZALTANO
 				(value > m_view.MaxDate) ||
 				(value < m_view.MinDate))
 			{
-				isNull2 = true;
+				isNull = true;
 			}
 			else
 			{
 				m_view.Value = value.Value.Date;
-				isNull2 = false;
+				isNull = false;
 			}
 			set_display_format();
 		}
-		bool isNull2 = false;
+		bool isNull = false;
 
 		protected void set_display_format()
 		{
-			if (isNull2)
+			if (isNull)
 			{
 				// A single space shows a blank box while m_view.Value keeps its old date, so
-				// GetValue goes by isNull2.
+				// GetValue goes by isNull.
 				m_view.CustomFormat = " ";
 			}
 			else
@@ -71,7 +71,7 @@ namespace ZALTANO
 		private void m_view_DropDown(object sender, EventArgs e)
 		{
 			// Opening the calendar makes the shown date count again.
-			isNull2 = false;
+			isNull = false;
 			set_display_format();
 		}
 	}
