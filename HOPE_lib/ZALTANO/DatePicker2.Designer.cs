@@ -28,7 +28,6 @@ namespace ZALTANO
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DatePicker2));
             this.but_cancel = new System.Windows.Forms.Button();
             this.m_view = new System.Windows.Forms.DateTimePicker();
             this.SuspendLayout();
