@@ -87,27 +87,27 @@ public class TextBoxParser
 	/// </summary>
 	public int ToInt(TextBoxBase tb, int min, int max, int deflt, string warn_name = null)
 	{
-		int nullable = deflt;
+		int value = deflt;
 		if (string.IsNullOrEmpty(tb.Text))
-			nullable = deflt;
+			value = deflt;
 		else
 		{
-			if (int.TryParse(tb.Text, out nullable))
+			if (int.TryParse(tb.Text, out value))
 			{
-				if (nullable < min || max < nullable)
+				if (value < min || max < value)
 				{
-					nullable	= deflt;
+					value	= deflt;
 					AddWarning(tb, warn_name, ParseWarningEnum.OUT_OF_RANGE);
 				}
 			}
 			else
 			{
 				// A failed TryParse has set the value to 0, so it must be reset here.
-				nullable	= deflt;
+				value	= deflt;
 				AddWarning(tb, warn_name, ParseWarningEnum.ILLEGAL_FORMAT);
 			}
 		}
-		return nullable;
+		return value;
 	}
 
 	protected void AddWarning(TextBoxBase tb, string warn_name, ParseWarningEnum type = ParseWarningEnum.ILLEGAL_FORMAT)
