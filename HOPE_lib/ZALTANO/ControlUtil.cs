@@ -23,8 +23,8 @@ namespace ZALTANO
 					if (cb != null) cb.Enabled = !read_only;
 					else
 					{
-						CheckBox cb2 = c as CheckBox;
-						if (cb2 != null) cb2.Enabled = !read_only;
+						CheckBox chk = c as CheckBox;
+						if (chk != null) chk.Enabled = !read_only;
 						else
 						{
 							DateTimePicker dtp = c as DateTimePicker;
