@@ -19,7 +19,7 @@ namespace ZALTANO
 		{
 			// Ticks are 100 ns units, so this is whole seconds. The per-session prefix plus the
 			// counter gives names like "<seconds>_0007".
-			string	fn1 = "" + (SessionStart.Ticks / 10_000_000);
+			string	fn1 = "" + (SessionStart.Ticks / TimeSpan.TicksPerSecond);
 			string	fn2 = "_";
 			int		cnt = Counter++;
 			string	fn3 	= "" + cnt.ToString("0000");
