@@ -19,12 +19,11 @@ namespace ZALTANO
 		{
 			// Ticks are 100 ns units, so this is whole seconds. The per-session prefix plus the
 			// counter gives names like "<seconds>_0007".
-			string	fn1 = "" + (SessionStart.Ticks / TimeSpan.TicksPerSecond);
-			string	fn2 = "_";
+			string	session_seconds = "" + (SessionStart.Ticks / TimeSpan.TicksPerSecond);
+			string	separator = "_";
 			int		cnt = Counter++;
-			string	fn3 	= "" + cnt.ToString("0000");
-			string	fn	= fn1 + fn2+fn3;
-			return	fn;
+			string	number 	= "" + cnt.ToString("0000");
+			return	session_seconds + separator+number;
 		}
 
 		/// <summary>
