@@ -156,8 +156,7 @@ namespace ZALTANO
         if (sic.Count == 1)
         {
           ListViewItem li = sic[0];
-          T t = (T)li.Tag;
-          return t;
+          return (T)li.Tag;
         }
         else return null;
       }
