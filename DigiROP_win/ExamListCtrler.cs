@@ -126,7 +126,7 @@ namespace DigiROP_win
 				if (observation.code == ROPObservationCodes.ROPExamination
 					|| observation.code == ROPObservationCodes.ROPTreatment)
 				{
-					if (idx == i++) return DigiROPText.ToString(observation?.CalcScore1());
+					if (idx == i++) return DigiROPText.ToString(observation?.CalcScore());
 					var side = SideEnum.Right;
 					if (idx == i++) return DigiROPText.StageString(observation.Stage(side, AspectEnum.Nasal));
 					if (idx == i++) return DigiROPText.ZoneString(observation.Zone(side, AspectEnum.Nasal));

@@ -203,7 +203,7 @@ namespace DigiROP_win
 					var obs = ao.lastObservation;
 					if (obs != null)
 					{
-						var score = obs?.CalcScore2(side)?.Score;
+						var score = obs?.CalcScore(side)?.Score;
 
 						if (score != null)
 						{
@@ -753,13 +753,13 @@ namespace DigiROP_win
 		{
 			string rtn = "";
 
-			var score = examination?.CalcScore1()?.Score;
+			var score = examination?.CalcScore()?.Score;
 
 			if (score != null)
 			{
 				// Later tests overwrite earlier ones: 0 gives none, 1 to 5 mild, 6 to 12 moderate,
-				// 13 and up severe. For example, 7 gives "Moderate ROP". This uses CalcScore1,
-				// while the chart and the per-eye lines use CalcScore2.
+				// 13 and up severe. For example, 7 gives "Moderate ROP". This uses CalcScore(),
+				// while the chart and the per-eye lines use CalcScore(side).
 				if (score == 0) rtn = "No ROP";
 				if (score >= 1) rtn = "Mild ROP";
 				if (score >= 6) rtn = "Moderate ROP";
@@ -790,7 +790,7 @@ namespace DigiROP_win
 			if (hage != null)
 				sb.AppendLine("   Haemmorage: " + HOPE.Util.StringUtil.ToString(hage, ""));
 
-			sb.AppendLine("   Score     : " + DigiROPText.ToString(obs?.CalcScore2(side), ""));
+			sb.AppendLine("   Score     : " + DigiROPText.ToString(obs?.CalcScore(side), ""));
 
             return sb.ToString();
         }

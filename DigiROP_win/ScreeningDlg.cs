@@ -232,7 +232,7 @@ namespace DigiROP_win
         {
             // Score and recommendation can be null. The age after conception is taken at the
             // examination time, not the current time.
-            ScoreObservation? score = ObservationSuppl.CalcScore1(Obj);
+            ScoreObservation? score = ObservationSuppl.CalcScore(Obj);
             DateTime date = Obj.effective;
             DigiROPActionAlgorithm.Recommendation? rec = DigiROPActionAlgorithm.CalcRecommendationForScore(score, BannerDlg.CurrentPatient.GestationalAge, BannerDlg.CurrentPatient.PMA(date));
             nextActivityCtrl1.SetRecommendation(rec);

@@ -90,7 +90,7 @@ namespace DigiROP_win.Ctrl
             if (stage1 == StageCode.Stage_5 || stage2 == StageCode.Stage_5)
                 option_Ctrl.Select(null);
 
-            scoreCtrl1.Score = Examination.CalcScore2(Side)?.Score;
+            scoreCtrl1.Score = Examination.CalcScore(Side)?.Score;
             // Raised on every Init and every click, even when the score is unchanged.
             OnScoreCalculated?.Invoke(this, new EventArgs());
         }

@@ -58,8 +58,8 @@ namespace DigiROP.Tests
             obs.SetStage(SideEnum.Left, AspectEnum.Temporal, StageCode.Stage_3);
             obs.SetZone(SideEnum.Left, AspectEnum.Temporal, ZoneCode.Zone_II);
             obs.SetOption(SideEnum.Left, OptionCode.Plus);
-            Assert.Equal(1, obs.CalcScore2(SideEnum.Right)?.Score);
-            Assert.Equal(14, obs.CalcScore1()?.Score);
+            Assert.Equal(1, obs.CalcScore(SideEnum.Right)?.Score);
+            Assert.Equal(14, obs.CalcScore()?.Score);
         }
     }
 

@@ -240,7 +240,7 @@ namespace HOPE.Types
         public static bool TrySetROPScore(this Observation ex)
         {
             bool ret = false;
-            int? score = ex.CalcScore1()?.Score;
+            int? score = ex.CalcScore()?.Score;
             // Lifted int? comparison: null against null counts as equal, so nothing is written,
             // while null against 3 differs.
             if (score != ex.GetROPScore())
@@ -273,10 +273,10 @@ namespace HOPE.Types
         /// Highest score over both eyes. On a tie the right eye's entry is returned, because it is
         /// passed second to Max. Null when no aspect of either eye yields a score.
         /// </summary>
-        public static ScoreObservation CalcScore1(this Observation ex)
+        public static ScoreObservation CalcScore(this Observation ex)
         {
-            ScoreObservation left = ex.CalcScore2(SideEnum.Left);
-            ScoreObservation right = ex.CalcScore2(SideEnum.Right);
+            ScoreObservation left = ex.CalcScore(SideEnum.Left);
+            ScoreObservation right = ex.CalcScore(SideEnum.Right);
             ScoreObservation ret = ScoreObservation.Max(left, right);
             return ret;
         }
@@ -284,10 +284,10 @@ namespace HOPE.Types
         /// <summary>
         /// Highest of nasal and temporal for one eye; a tie returns the temporal entry.
         /// </summary>
-        public static ScoreObservation CalcScore2(this Observation ex, SideEnum side)
+        public static ScoreObservation CalcScore(this Observation ex, SideEnum side)
         {
-            ScoreObservation nasal = ex.CalcScore3(side, AspectEnum.Nasal);
-            ScoreObservation temporal = ex.CalcScore3(side, AspectEnum.Temporal);
+            ScoreObservation nasal = ex.CalcScore(side, AspectEnum.Nasal);
+            ScoreObservation temporal = ex.CalcScore(side, AspectEnum.Temporal);
             return ScoreObservation.Max(nasal, temporal);
         }
 
@@ -295,7 +295,7 @@ namespace HOPE.Types
         /// Always returns an object, but its Score is null when the algorithm yields none. Option
         /// is per eye, so both aspects of an eye share it.
         /// </summary>
-        public static ScoreObservation CalcScore3(this Observation ex, SideEnum side, AspectEnum aspect)
+        public static ScoreObservation CalcScore(this Observation ex, SideEnum side, AspectEnum aspect)
         {
             ScoreObservation ret = new ScoreObservation(ex, side, aspect);
             ret.Score = DigiROP.Util.ROPScoreAlgorithm.CalcScore(ret.Zone, ret.Stage, ret.Option);

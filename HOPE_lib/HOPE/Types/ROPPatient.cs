@@ -414,7 +414,7 @@ namespace HOPE.Types
             List<ActivityObservation> aos = GetPractitionerRelevantActivityObservations();
             foreach (ActivityObservation ao in NullSafe.ExistingItems(aos))
             {
-                ScoreObservation so = ao?.lastObservation?.CalcScore1();
+                ScoreObservation so = ao?.lastObservation?.CalcScore();
                 if (so != null)
                     res = so;
             }
@@ -430,7 +430,7 @@ namespace HOPE.Types
             ScoreObservation res = null;
             foreach (Observation o in Examinations)
             {
-                ScoreObservation so = o.CalcScore1();
+                ScoreObservation so = o.CalcScore();
                 res = ScoreObservation.Max(res, so);
             }
             return res;
@@ -440,7 +440,7 @@ namespace HOPE.Types
             ScoreObservation res = null;
             foreach (Observation o in Examinations)
             {
-                ScoreObservation so = o.CalcScore2(side);
+                ScoreObservation so = o.CalcScore(side);
                 res = ScoreObservation.Max(res, so);
             }
             return res;
