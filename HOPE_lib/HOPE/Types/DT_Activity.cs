@@ -286,7 +286,7 @@ namespace HOPE.Types
     /// Returns  a deep  copy of this plan
     /// </summary>
     /// <returns></returns>
-    public virtual Activity Clone2(bool include_readOnly = false)
+    public virtual Activity Clone(bool include_readOnly = false)
     {
       // The copy carries a new guid and none of the fields that the copy constructor leaves out.
       return new Activity(this, include_readOnly);
