@@ -495,15 +495,15 @@ namespace HOPE.Types
         /// inclusive, and a null bound leaves that side open. Once either bound is given,
         /// activities without a start are excluded.
         /// </summary>
-        public List<Activity> GetIncompleteActivitiesByStart(DateTime? public_after, DateTime? public_before = null)
+        public List<Activity> GetIncompleteActivitiesByStart(DateTime? start_after, DateTime? start_before = null)
         {
             List<Activity> res = new List<Activity>();
             List<Activity> prac = GetPractitionerRelevantActivities();
             foreach (Activity a in NullSafe.ExistingItems(prac))
             {
                 if (a.status != Activity.Status.completed &&
-                        (!public_after.HasValue || (a.start != null && DateUtil.Compare(a.start.value, public_after.Value) > 0))
-                     && (!public_before.HasValue || (a.start != null && !(DateUtil.Compare(a.start.value, public_before.Value) > 0))))
+                        (!start_after.HasValue || (a.start != null && DateUtil.Compare(a.start.value, start_after.Value) > 0))
+                     && (!start_before.HasValue || (a.start != null && !(DateUtil.Compare(a.start.value, start_before.Value) > 0))))
                 {
                     res.Add(a);
                 }
