@@ -598,9 +598,9 @@ namespace HOPE.Types
                             if (nextAction.NextActivityCode == ActivityCode.Treatment || nextAction.NextActivityCode == ActivityCode.Examination)
                             {
                                 Code atype = nextAction.NextActivityCode;
-                                List<Activity> btc = UpcomingActivities();
+                                List<Activity> upcoming = UpcomingActivities();
                                 bool found = false;
-                                foreach (Activity act in btc)
+                                foreach (Activity act in upcoming)
                                 {
                                     // Exact code equality is used here, not IsA, so only the
                                     // physical examination and treatment appointment types count
