@@ -343,16 +343,11 @@ namespace HOPE.Types
         {
             get
             {
-                bool b;
-                string s = patient.GetExtension(InHomeField);
-                b = s == Yes;
-                return b;
+                return patient.GetExtension(InHomeField) == Yes;
             }
             set
             {
-                string s;
-                s = value ? Yes : null;
-                patient.SetExtension(InHomeField, s);
+                patient.SetExtension(InHomeField, value ? Yes : null);
             }
         }
 
