@@ -71,13 +71,11 @@ public virtual bool IsMatch (Activity activity) {
 
 public override string ToString () {
 
-	string str = "[plans=" + FormatUtil.ToSeparatedString (plans, ", ") +
+	return "[plans=" + FormatUtil.ToSeparatedString (plans, ", ") +
 	" status=" + FormatUtil.ToSeparatedString (status, ", ") +
 	" period=" + period?.ToString() + 
 	" codes=" + FormatUtil.ToSeparatedString (codes, ", ") +
 	" text=" + text + "]";
-
-	return str;
 
 }
 

@@ -52,8 +52,7 @@ namespace HOPE.Types
     public override string Title()
     {
       // Without a name this falls back to title, or to "-" when title is null.
-      var s = name != null ? name.ToString() : base.Title();
-      return s;
+      return name != null ? name.ToString() : base.Title();
     }
     /// <summary>
     /// Returns this as a reference

@@ -80,8 +80,7 @@ namespace HOPE.Types
 		public static NameValuePair Find(NameValuePair[] arr, string name)
 		{
 			// Name match is case-sensitive, so "Foo" does not match "foo".
-			NameValuePair val = arr.Find(item => item.name == name);
-			return val;
+			return arr.Find(item => item.name == name);
 		}
 
 		/// <summary>
@@ -93,15 +92,13 @@ namespace HOPE.Types
 		public static NameValuePair[] FindAll(NameValuePair[] arr, string name_prefix)
 		{
 			// Matching is by whole-name equality: "foo" matches "foo" but not "foobar".
-			NameValuePair[] val = arr.FindAll(item => item.name == name_prefix);
-			return val;
+			return arr.FindAll(item => item.name == name_prefix);
 		}
 
 		public static NameValuePair FindNoCase(NameValuePair[] arr, string name)
 		{
 			// ToLower uses the current culture. Both name and every entry's name must be non-null.
-			NameValuePair val = arr.Find(item => item.name.ToLower() == name.ToLower());
-			return val;
+			return arr.Find(item => item.name.ToLower() == name.ToLower());
 		}
 
 		public static string FindValue(NameValuePair[] arr, string name, string not_found_value = null)

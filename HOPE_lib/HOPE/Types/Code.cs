@@ -65,9 +65,7 @@ namespace HOPE.Types
 
         public static Code Clone(Code src)
         {
-            Code result = Create(src?.code, src?.system);
-
-            return result;
+            return Create(src?.code, src?.system);
         }
 
         public virtual Code Clone() => Clone(this);
@@ -114,9 +112,7 @@ namespace HOPE.Types
         public static string ToString(IEnumerable<Code> src, bool include_system = false)
         {
             var list = ToStringList(src, include_system);
-            var result = Util.FormatUtil.ToSeparatedString(list, ", ");
-
-            return result;
+            return Util.FormatUtil.ToSeparatedString(list, ", ");
         }
 
         /// <summary>
@@ -157,8 +153,7 @@ namespace HOPE.Types
 
         public static Code FromString(string s)
         {
-            var result = new Code(s);
-            return result;
+            return new Code(s);
         }
 
         public bool IsInCollection(ICollection<Code> set)

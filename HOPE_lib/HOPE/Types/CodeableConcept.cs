@@ -71,10 +71,9 @@ namespace HOPE.Types
 			CodeableConcept s = obj as CodeableConcept;
 			// text takes no part in equality, so concepts that differ only in display text compare
 			// equal.
-			bool ret = (s?.coding == this.coding)
+			return (s?.coding == this.coding)
 				&& (s?.language == this.language)
 				;
-			return ret;
 		}
 
 		public override int GetHashCode()

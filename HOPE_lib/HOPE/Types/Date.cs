@@ -67,12 +67,10 @@ namespace HOPE.Types
 		{
 			try
 			{
-				DateTime	dt = new DateTime( 
+				return new DateTime( 
 					this.year,
 					this.month>0?this.month:1,
 					this.day>0?this.day:1);
-
-				return dt;
 			}
 			catch (Exception)
 			{

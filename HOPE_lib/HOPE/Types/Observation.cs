@@ -104,8 +104,7 @@ namespace HOPE.Types
         public override string Title()
         {
             // Without a code, the title falls back to the base class title.
-            string ret = code != null ? code.ToString() : base.Title();
-            return ret;
+            return code != null ? code.ToString() : base.Title();
         }
 
         /// <summary>
@@ -117,8 +116,7 @@ namespace HOPE.Types
             var x_dt = x == null ? DateUtil.MinValue : x.effective;
             var y_dt = y == null ? DateUtil.MinValue : y.effective;
 
-            int ret = DateUtil.Compare(x_dt, y_dt);
-            return ret;
+            return DateUtil.Compare(x_dt, y_dt);
         }
 
         /// <summary>
@@ -167,8 +165,7 @@ namespace HOPE.Types
         /// </summary>
         public ObservationValue value(Code code)
         {
-            var ret = ArrayExtensions.Find(values, n => n.code == code);
-            return ret;
+            return ArrayExtensions.Find(values, n => n.code == code);
         }
 
         /// <summary>
@@ -383,8 +380,7 @@ namespace HOPE.Types
         public int? GetIntValue(Code code)
         {
             double? dblVal = GetDoubleValue(code);
-            int? intVal = dblVal != null ? (int?)dblVal.Value : null;
-            return intVal;
+            return dblVal != null ? (int?)dblVal.Value : null;
         }
 
         /// <summary>

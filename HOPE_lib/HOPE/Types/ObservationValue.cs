@@ -155,14 +155,12 @@ namespace HOPE.Types
 
         public override double? AsDouble()
         {
-            var val = (double?)value?.value;
-            return val;
+            return (double?)value?.value;
         }
 
         public override ObservationValue Clone()
         {
-            var ret = new ObservationQuantity(this);
-            return ret;
+            return new ObservationQuantity(this);
         }
     }
 

@@ -49,10 +49,8 @@ namespace HOPE.Types
 		{
 			// Comparison is by DateUtil.Compare. Ends are exclusive, so each start must lie
 			// strictly before the other end.
-			bool s = (DateUtil.Compare( start, _end) < 0)
+			return (DateUtil.Compare( start, _end) < 0)
 				&& (DateUtil.Compare( end, _start) > 0);
-
-			return s;
 		}
 
 		public bool Overlaps(Period target)

@@ -277,8 +277,7 @@ namespace HOPE.Types
         {
             ScoreObservation left = ex.CalcScore(SideEnum.Left);
             ScoreObservation right = ex.CalcScore(SideEnum.Right);
-            ScoreObservation ret = ScoreObservation.Max(left, right);
-            return ret;
+            return ScoreObservation.Max(left, right);
         }
 
         /// <summary>
