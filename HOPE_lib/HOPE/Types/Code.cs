@@ -158,11 +158,10 @@ namespace HOPE.Types
 
         public bool IsInCollection(ICollection<Code> set)
         {
-            bool result = false;
             foreach (var code in Util.NullSafe.ExistingItems(set))
                 if (this.Equals(code)) return true;
 
-            return result;
+            return false;
         }
 
         public void Set(Code src)
