@@ -384,7 +384,7 @@ namespace HOPE.Types
 			Annotation a = null;
 
 			// A null actor_ref returns false without scanning, and null messages are skipped.
-			if (actor_ref != (ActorRef)null)
+			if (actor_ref != null)
 				a = this.messages?.FirstOrDefault(m => m?.target == actor_ref);
 
 			return a != null;

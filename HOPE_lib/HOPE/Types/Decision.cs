@@ -14,7 +14,7 @@ namespace HOPE.Types
         [DataMember]
         public string reason;
 
-        public Decision() : this(DecisionEnum.Undefined, (ResourceDescriptor)null, (string)null)
+        public Decision() : this(DecisionEnum.Undefined, null, null)
         { }
 
         public Decision(DecisionEnum code, string reason)
@@ -42,7 +42,7 @@ namespace HOPE.Types
         /// Returns a new instance on each access with a null reason. CreateGrant defaults the
         /// reason to an empty string instead.
         /// </summary>
-        public static Decision Grant => new Decision(DecisionEnum.Grant, (ResourceDescriptor)null, (string)null);
+        public static Decision Grant => new Decision(DecisionEnum.Grant, null, null);
         public static Decision CreateGrant(string reason = "") => new Decision(DecisionEnum.Grant, reason);
         public static Decision CreateDeny(string reason = "") => new Decision(DecisionEnum.Deny, reason);
 

@@ -224,7 +224,7 @@ namespace HOPE.Types
         public ObservationString(ObservationString src) : base(src)
         {
             // Strings are immutable, so sharing the reference behaves like a copy.
-            this.value = src != null ? (string)src.value : null;
+            this.value = src != null ? src.value : null;
         }
 
         override public string ToString()
