@@ -102,9 +102,8 @@ namespace HOPE.Types
             if (b != null)
             {
                 TimeSpan ts=a-b.ToDateTime();
-                double total_days = ts.TotalDays;
                 // The cast drops the fractional day toward zero, so 2.9 days becomes 2.
-                return new Age((int)total_days);
+                return new Age((int)ts.TotalDays);
             }else
                 return null;
         }

@@ -61,7 +61,7 @@ namespace HOPE.Types
       // HumanName renders " ", which trims to empty, so identifierDisplay alone is returned and
       // may be null.
       string s = "";
-      string n = name?.ToString().Trim() ?? null;
+      string n = name?.ToString().Trim();
       if (String.IsNullOrEmpty(n))
       {
         s = identifierDisplay;

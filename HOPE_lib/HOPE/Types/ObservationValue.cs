@@ -273,7 +273,7 @@ namespace HOPE.Types
 
         override public string ToString()
         {
-            return DateUtil.ToString(this.value, false); ;
+            return DateUtil.ToString(this.value, false);
         }
 
         public override ObservationValue Clone()

@@ -128,11 +128,8 @@ namespace HOPE.Types
 			// an exclusive end, that day itself then falls outside.
 			if (days_only)
 			{
-				DateTime temp = p.start;
-				p.start = temp.Date;
-
-				temp = p.end;
-				p.end = temp.Date;
+				p.start = p.start.Date;
+				p.end = p.end.Date;
 			}
 
 			return p;
