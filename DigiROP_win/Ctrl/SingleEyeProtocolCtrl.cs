@@ -87,7 +87,7 @@ namespace DigiROP_win.Ctrl
             if (nasal_stage == StageCode.Stage_5 || temporal_stage == StageCode.Stage_5)
                 option_Ctrl.Select(null);
 
-            scoreCtrl1.Score = Examination.CalcScore2(Side)?.Score;
+            scoreCtrl1.Score = Examination.CalcScore(Side)?.Score;
             // Raised on every Init and every click, even when the score is unchanged.
             OnScoreCalculated?.Invoke(this, new EventArgs());
         }

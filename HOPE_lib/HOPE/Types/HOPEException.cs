@@ -1,30 +1,22 @@
 using System;
 using System.Runtime.Serialization;
 
+namespace HOPE.Types {
+	/// <summary>
+	/// KnownType lets the data contract serializer send these subclasses where HOPEException is
+	/// declared.
+	/// </summary>
+	[DataContract]
+	[KnownType(typeof(AccessControlException))]
+	[KnownType(typeof(PreconditionException))]
+	[KnownType(typeof(InternalErrorException))]
+	[KnownType(typeof(NotLoggedInException))]
+	[Serializable]
+	public class HOPEException : Exception{
+		public HOPEException() { }
 
-namespace HOPE.Types
-{
-    [Serializable]
-    [DataContract]
-    public class AccessControlException : HOPEException
-    {
-        [DataMember]
-        public Decision decision;
+        public HOPEException(string txt) : base(txt) { }
 
-        /// <summary>
-        /// The exception message is taken from the decision's reason, so d must not be null.
-        /// </summary>
-        public AccessControlException(Decision d) : base(d.reason)
-        {
-            decision = d;
-        }
-    }
-
-    [Serializable]
-    [DataContract]
-    public class NotLoggedInException : HOPEException
-    {
-        public NotLoggedInException(string txt) : base(txt)
-        { }
+        public HOPEException(string txt, Exception ex) : base(txt,ex) { }
     }
 }

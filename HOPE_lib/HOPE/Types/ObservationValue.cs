@@ -155,14 +155,12 @@ namespace HOPE.Types
 
         public override double? AsDouble()
         {
-            var val = (double?)value?.value;
-            return val;
+            return (double?)value?.value;
         }
 
         public override ObservationValue Clone()
         {
-            var ret = new ObservationQuantity(this);
-            return ret;
+            return new ObservationQuantity(this);
         }
     }
 
@@ -226,7 +224,7 @@ namespace HOPE.Types
         public ObservationString(ObservationString src) : base(src)
         {
             // Strings are immutable, so sharing the reference behaves like a copy.
-            this.value = src != null ? (string)src.value : null;
+            this.value = src != null ? src.value : null;
         }
 
         override public string ToString()
@@ -275,7 +273,7 @@ namespace HOPE.Types
 
         override public string ToString()
         {
-            return DateUtil.ToString(this.value, false); ;
+            return DateUtil.ToString(this.value, false);
         }
 
         public override ObservationValue Clone()

@@ -49,10 +49,8 @@ namespace HOPE.Types
 		{
 			// Comparison is by DateUtil.Compare. Ends are exclusive, so each start must lie
 			// strictly before the other end.
-			bool s = (DateUtil.Compare( start, _end) < 0)
+			return (DateUtil.Compare( start, _end) < 0)
 				&& (DateUtil.Compare( end, _start) > 0);
-
-			return s;
 		}
 
 		public bool Overlaps(Period target)
@@ -130,11 +128,8 @@ namespace HOPE.Types
 			// an exclusive end, that day itself then falls outside.
 			if (days_only)
 			{
-				DateTime temp = p.start;
-				p.start = temp.Date;
-
-				temp = p.end;
-				p.end = temp.Date;
+				p.start = p.start.Date;
+				p.end = p.end.Date;
 			}
 
 			return p;

@@ -343,16 +343,11 @@ namespace HOPE.Types
         {
             get
             {
-                bool b;
-                string s = patient.GetExtension(InHomeField);
-                b = s == Yes;
-                return b;
+                return patient.GetExtension(InHomeField) == Yes;
             }
             set
             {
-                string s;
-                s = value ? Yes : null;
-                patient.SetExtension(InHomeField, s);
+                patient.SetExtension(InHomeField, value ? Yes : null);
             }
         }
 
@@ -414,7 +409,7 @@ namespace HOPE.Types
             List<ActivityObservation> aos = GetPractitionerRelevantActivityObservations();
             foreach (ActivityObservation ao in NullSafe.ExistingItems(aos))
             {
-                ScoreObservation so = ao?.lastObservation?.CalcScore1();
+                ScoreObservation so = ao?.lastObservation?.CalcScore();
                 if (so != null)
                     res = so;
             }
@@ -430,7 +425,7 @@ namespace HOPE.Types
             ScoreObservation res = null;
             foreach (Observation o in Examinations)
             {
-                ScoreObservation so = o.CalcScore1();
+                ScoreObservation so = o.CalcScore();
                 res = ScoreObservation.Max(res, so);
             }
             return res;
@@ -440,7 +435,7 @@ namespace HOPE.Types
             ScoreObservation res = null;
             foreach (Observation o in Examinations)
             {
-                ScoreObservation so = o.CalcScore2(side);
+                ScoreObservation so = o.CalcScore(side);
                 res = ScoreObservation.Max(res, so);
             }
             return res;
@@ -495,15 +490,15 @@ namespace HOPE.Types
         /// inclusive, and a null bound leaves that side open. Once either bound is given,
         /// activities without a start are excluded.
         /// </summary>
-        public List<Activity> GetIncompleteActivitiesByStart(DateTime? public_after, DateTime? public_before = null)
+        public List<Activity> GetIncompleteActivitiesByStart(DateTime? start_after, DateTime? start_before = null)
         {
             List<Activity> res = new List<Activity>();
             List<Activity> prac = GetPractitionerRelevantActivities();
             foreach (Activity a in NullSafe.ExistingItems(prac))
             {
                 if (a.status != Activity.Status.completed &&
-                        (!public_after.HasValue || (a.start != null && DateUtil.Compare(a.start.value, public_after.Value) > 0))
-                     && (!public_before.HasValue || (a.start != null && !(DateUtil.Compare(a.start.value, public_before.Value) > 0))))
+                        (!start_after.HasValue || (a.start != null && DateUtil.Compare(a.start.value, start_after.Value) > 0))
+                     && (!start_before.HasValue || (a.start != null && !(DateUtil.Compare(a.start.value, start_before.Value) > 0))))
                 {
                     res.Add(a);
                 }
@@ -598,9 +593,9 @@ namespace HOPE.Types
                             if (nextAction.NextActivityCode == ActivityCode.Treatment || nextAction.NextActivityCode == ActivityCode.Examination)
                             {
                                 Code atype = nextAction.NextActivityCode;
-                                List<Activity> btc = UpcomingActivities();
+                                List<Activity> upcoming = UpcomingActivities();
                                 bool found = false;
-                                foreach (Activity act in btc)
+                                foreach (Activity act in upcoming)
                                 {
                                     // Exact code equality is used here, not IsA, so only the
                                     // physical examination and treatment appointment types count
