@@ -69,51 +69,51 @@ namespace HOPE.Util
 
 		private static bool is_coming_up(HOPE.Types.Activity x)
 		{
-			int max_after = 120;
-			bool flag = false;
+			int default_max_before = 120;
+			bool coming_up = false;
 			if (x.start != null)
 			{
 				decimal? max_before = x.start.maxBefore;
 				if (!max_before.HasValue)
-					max_before = max_after;
+					max_before = default_max_before;
 				// Truncation means the whole first minute after start gives 0. That counts as
 				// ready, not coming up.
 				int m = minutes_left(x);
 				// Bound is maxBefore minutes before start, defaulting to 120. 120 minutes away
 				// still counts.
-				flag = 0 < m && m <= max_before;
+				coming_up = 0 < m && m <= max_before;
 			}
-			return flag;
+			return coming_up;
 		}
 		private static bool is_ready(HOPE.Types.Activity x)
 		{
-			int max_after = 120;
-			bool flag = false;
+			int default_max_after = 120;
+			bool ready = false;
 			if (x.start != null)
 			{
-				decimal? _max_after = x.start.maxAfter;
-				if (!_max_after.HasValue)
-					_max_after = max_after;
+				decimal? max_after = x.start.maxAfter;
+				if (!max_after.HasValue)
+					max_after = default_max_after;
 				int m = -minutes_left(x);
 				// Ready from start until just under maxAfter minutes later (default 120).
-				flag = (0 <= m) && (m < _max_after);
+				ready = (0 <= m) && (m < max_after);
 			}
-			return flag;
+			return ready;
 		}
 		private static bool is_passed(HOPE.Types.Activity x)
 		{
-			int max_after = 120;
-			bool flag = false;
+			int default_max_after = 120;
+			bool passed = false;
 			if (x.start != null)
 			{
 				// Writes the default back into the activity's start, so later calls see maxAfter
 				// as set.
 				if(!x.start.maxAfter.HasValue)
-					x.start.maxAfter = max_after;
+					x.start.maxAfter = default_max_after;
 				int m = -minutes_left(x);
-				flag = x.start.maxAfter <= m;
+				passed = x.start.maxAfter <= m;
 			}
-			return flag;
+			return passed;
 		}
 
 		/// <summary>
