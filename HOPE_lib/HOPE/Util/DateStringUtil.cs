@@ -44,8 +44,7 @@ namespace HOPE.Util
         /// <returns>The time element text</returns>
         public static string TimeString(Code elm, Code language)
         {
-            string s = s_lexicon.SafeLookup(elm, language).text;
-            return s;
+            return s_lexicon.SafeLookup(elm, language).text;
         }
 
         /// <summary>
@@ -75,10 +74,6 @@ namespace HOPE.Util
         /// <returns>The formatted string</returns>
         public static string TimeSpanString(TimeSpan ts, int precision, Code language)
         {
-            double sec = 1;
-            double min = 60 * sec;
-            double hour = 60 * min;
-            double day = 24 * hour;
             double glob_total = ts.TotalSeconds;
 
 
