@@ -59,8 +59,7 @@ namespace HOPE.Util
 
         public Observation GetResult(HOPE.Types.Activity activity)
         {
-            Observation o = ao_results.Lookup(activity?.guid)?.lastObservation;
-            return o;
+            return ao_results.Lookup(activity?.guid)?.lastObservation;
         }
 
         public string AsString(HOPE.Types.Activity activity)

@@ -25,8 +25,7 @@ namespace HOPE.Util
                 DateTime t = Timestamp + lifetime;
                 // Valid strictly before Timestamp + lifetime; at exactly that instant it has
                 // expired.
-                bool valid = (DateTime.Now < t);
-                return valid;
+                return DateTime.Now < t;
             }
         }
 

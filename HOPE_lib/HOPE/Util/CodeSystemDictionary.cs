@@ -34,8 +34,7 @@ namespace HOPE.Util
         /// <remarks>Returns null if code is not found.</remarks>
         public virtual string LookupText(string code)
         {
-            string s = m_concepts.Lookup(code)?.text;
-            return s;
+            return m_concepts.Lookup(code)?.text;
         }
 
         /// <summary>

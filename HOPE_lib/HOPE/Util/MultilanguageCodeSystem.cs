@@ -27,8 +27,7 @@ namespace HOPE.Util
 		public virtual CodeableConcept Lookup(Code code, Code language)
 		{
 			var cs = GetCodeSystem(language);
-			var cc = cs?.Lookup(code);
-			return cc;
+			return cs?.Lookup(code);
 		}
 
 		//Lookup a code and return first cable concept if not found return the default using the code
