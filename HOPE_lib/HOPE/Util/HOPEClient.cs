@@ -179,17 +179,14 @@ namespace HOPE.Util
 
 		public string VerifyPairingCode(string pairing_code)
 		{
-			string user_id = AuthenticationServer.VerifyPairingCode(Ctx, pairing_code);
-			return user_id;
+			return AuthenticationServer.VerifyPairingCode(Ctx, pairing_code);
 		}
 
 		public bool LoginByToken(string token)
 		{
-			var accounts = SiteServer.GetProviders();
-			var ctx = Ctx;
-			AuthenticationReply = AuthenticationServer.LoginByToken(ctx, token);
-			bool ok = AuthenticationReply.status == AuthenticationReply.Status.OK;
-			return ok;
+			SiteServer.GetProviders();
+			AuthenticationReply = AuthenticationServer.LoginByToken(Ctx, token);
+			return AuthenticationReply.status == AuthenticationReply.Status.OK;
 		}
 
 		/// <summary>
@@ -210,8 +207,8 @@ namespace HOPE.Util
 		public virtual HOPEClient LoginById(LoginRole role, string id, Code login_method)
 		{
 			var client = new HOPEClient(ProxyMgr, Account, Language);
-			var reply = LoginUserClientById(client, role, id, login_method);
-			if (reply)
+			bool ok = LoginUserClientById(client, role, id, login_method);
+			if (ok)
 			{
 				if (role == LoginRole.Patient)
 					client.Subject = PatientRegisterServer.LookupByIdentifier(Ctx, new Identifier(id));
