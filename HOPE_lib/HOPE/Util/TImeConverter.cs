@@ -16,7 +16,7 @@ namespace HOPE.Util
 		public static TimeZoneInfo SETTimeZone = FindSETTimeZone();
 		static TimeZoneInfo FindSETTimeZone()
 		{
-			try { return TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time"); }
+			try { return TimeZoneInfo.FindSystemTimeZoneById(SETTimeZoneId); }
 			catch (TimeZoneNotFoundException) { return TimeZoneInfo.FindSystemTimeZoneById("Europe/Stockholm"); }
 		}
 		public const string SETTimeZoneId = "W. Europe Standard Time";
