@@ -60,13 +60,13 @@ namespace HOPE.Util
 						// Ten digits get a century from today: in 2024 "85..." becomes "1985..."
 						// and "15..." becomes "2015...".
 						int year = DateTime.Today.Year;
-						int year2 = year % 100;
+						int short_year = year % 100;
 						int century = year / 100;
-						int key;
-						bool ok = int.TryParse(s.Substring(0, 2), out key);
+						int pnr_short_year;
+						bool ok = int.TryParse(s.Substring(0, 2), out pnr_short_year);
 						if(ok)
 						{
-							if (year2 >= key) s = century.ToString() + s;
+							if (short_year >= pnr_short_year) s = century.ToString() + s;
 							else s = (century - 1).ToString() + s;
 						}
 					}
