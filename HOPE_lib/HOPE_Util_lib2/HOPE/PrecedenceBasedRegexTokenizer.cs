@@ -19,9 +19,9 @@ namespace HOPE_Util_lib2.HOPE
         /// Text matched by no pattern is dropped silently. "'a' and 'b'" gives StringValue, And,
         /// StringValue, SequenceTerminator.
         /// </summary>
-        public IEnumerable<DslToken> Tokenize(string errorMessage)
+        public IEnumerable<DslToken> Tokenize(string text)
         {
-            var tokenMatches = this.FindTokenMatches(errorMessage);
+            var tokenMatches = this.FindTokenMatches(text);
             // Sorting by start index makes tokens come out in input order.
             var groupedByIndex = tokenMatches.GroupBy(x => x.StartIndex).OrderBy(x => x.Key).ToList();
 
@@ -47,12 +47,12 @@ namespace HOPE_Util_lib2.HOPE
             yield return new DslToken(TokenType.SequenceTerminator);
         }
 
-        private List<TokenMatch> FindTokenMatches(string errorMessage)
+        private List<TokenMatch> FindTokenMatches(string text)
         {
             var results = new List<TokenMatch>();
             foreach (var tokenDefinition in this._tokenDefinitions)
             {
-                results.AddRange(tokenDefinition.FindMatches(errorMessage).ToList());
+                results.AddRange(tokenDefinition.FindMatches(text).ToList());
             }
 
             return results;
