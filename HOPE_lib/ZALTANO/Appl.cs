@@ -39,9 +39,7 @@ namespace ZALTANO
 		public static string AssemblyDirectory(Assembly a)
 		{
 			// Location is empty for an assembly loaded from bytes.
-			string codeBase = a.Location;
-			codeBase = Path.GetDirectoryName(codeBase);
-			return codeBase;
+			return Path.GetDirectoryName(a.Location);
 
 		}
 
@@ -65,8 +63,7 @@ namespace ZALTANO
 			var a = System.Reflection.Assembly.GetExecutingAssembly();
 
 			// enumerate all the types in the assembly
-			var types = a.GetTypes();
-			return types;
+			return a.GetTypes();
 		}
 
 		public static Assembly GetAssembly()

@@ -14,8 +14,7 @@ namespace ZALTANO
 			{
 				foreach ( var item in Properties )
 				{
-					string name = item.Name;
-					yield return name;
+					yield return item.Name;
 				}
 			}
 		}
@@ -169,8 +168,7 @@ namespace ZALTANO
 		}
 		virtual public string ResolveFilename(string path)
 		{
-			var s = path.Replace("%username%", Environment.UserName);
-			return s;
+			return path.Replace("%username%", Environment.UserName);
 		}
 		/// <summary>
 		/// A null or empty name does nothing. A new item goes to Add before it is named, so

@@ -118,8 +118,7 @@ namespace ZALTANO
     {
       // This matches the stored spelling exactly, unlike column(), and returns -1 when no name
       // matches.
-      int index = column_names.IndexOf(field);
-      return index;
+      return column_names.IndexOf(field);
     }
 
     // ***********************************************************************************
@@ -168,8 +167,7 @@ namespace ZALTANO
     public virtual bool has(string field, int row)
     {
       List<string> l = column(field);
-      bool b = (l != null) && (row < l.Count) && (row >= 0);
-      return b;
+      return (l != null) && (row < l.Count) && (row >= 0);
     }
 
     // ***********************************************************************************
@@ -320,15 +318,13 @@ namespace ZALTANO
     // ***********************************************************************************
     public virtual string CSV_content_row(List<string> fields, int row_idx)
     {
-      string r = CSVrow(content_row(fields, row_idx));
-      return r;
+      return CSVrow(content_row(fields, row_idx));
     }
 
     // ***********************************************************************************
     public virtual string CSV_header_row(List<string> fields)
     {
-      string r = CSVrow(fields);
-      return r;
+      return CSVrow(fields);
     }
 
     // ***********************************************************************************
@@ -465,8 +461,7 @@ namespace ZALTANO
     protected virtual string[] split(string line)
     {
       char[] sep = { '\t' };
-      string[] r = line.Split(sep);
-      return r;
+      return line.Split(sep);
     }
 
 

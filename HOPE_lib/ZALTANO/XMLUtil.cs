@@ -22,13 +22,11 @@ namespace ZALTANO
         /// <returns>the XML-document</returns>
         public static string ToXMLString(object obj) 
         {
-            string r = "";
             // Without this, StringWriter would report UTF-16 and the declaration would say so.
             StringWriter sw = new StringWriterUtf8(encoding);
             XmlSerializer x = new XmlSerializer(obj.GetType());
             x.Serialize(sw, obj);
-            r = sw.ToString();
-            return r;
+            return sw.ToString();
         }
 
         /// <summary>
