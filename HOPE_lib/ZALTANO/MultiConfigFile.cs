@@ -16,10 +16,10 @@ namespace ZALTANO {
       // Files are added nearest first, so ConfigFiles[0] comes from initial_directory and the last
       // from the directory closest to the root. Directories without the file are skipped, and
       // files added earlier stay.
-      for(var dir=Path.Combine(initial_directory,short_filename);dir!=null;dir=GetNextFile(dir)) {
-        if(File.Exists(dir)) {
+      for(var full_filename=Path.Combine(initial_directory,short_filename);full_filename!=null;full_filename=GetNextFile(full_filename)) {
+        if(File.Exists(full_filename)) {
           var config = new PropertyList();
-          config.SetFromFile(dir);
+          config.SetFromFile(full_filename);
           AddConfigFile(config);
         }
       }
