@@ -448,8 +448,8 @@ namespace ZALTANO
         add_error("Number of element differs from header. Line "+(row+2).ToString());
       // Cells beyond the header are dropped, and a short line leaves the remaining columns
       // shorter.
-      int num = Math.Min(headers.Length, ss.Length);
-      for (int j = 0; j < num; j++)
+      int cell_count = Math.Min(headers.Length, ss.Length);
+      for (int j = 0; j < cell_count; j++)
       {
         // Trimming happens before unescaping, so escaped whitespace survives: " <tab>x " becomes
         // "\tx".
