@@ -48,7 +48,7 @@ namespace ZALTANO
         {
           // Ticks are 100 ns, so dividing by 10000 gives milliseconds. This follows the local wall
           // clock, so a clock change during timing shows in the result.
-          get { return DateTime.Now.Ticks / 10000; }
+          get { return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond; }
         }
 
         /// <summary>
