@@ -17,7 +17,7 @@ namespace HOPE.Util
 
 		public static Activity.Type ToEnum(Code type)
 		{
-			// Tries single through subscription in numeric order. Unmatched input falls back to
+			// Tries single through recurring in numeric order. Unmatched input falls back to
 			// single.
 			for (Activity.Type t = Activity.Type.single; t <= Activity.Type.recurring; t++) 
 				if (type == ToCode(t)) return t;

@@ -116,7 +116,7 @@ namespace HOPE.Util
 		public SessionDescriptor Session { get { return AuthenticationReply?.session; } }
 		public Types.ActorRef UserRef { get { return Session?.userRef; } }
 		/// <summary>
-		/// With no reply yet the status reads as Pending instead of failing.
+		/// With no reply yet the status reads as Other instead of failing.
 		/// </summary>
 		public AuthenticationReply.Status AuthenticationStatus { get { return AuthenticationReply != null ? AuthenticationReply.status : AuthenticationReply.Status.Other; } }
 
