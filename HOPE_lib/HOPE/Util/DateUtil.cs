@@ -366,7 +366,7 @@ namespace HOPE.Util
 
         public static TimeSpan SETimezone(DateTime dt)
         {
-            var info = TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
+            var info = TimeZoneInfo.FindSystemTimeZoneById(TimeConverter.SETTimeZoneId);
             // Includes daylight saving at dt, e.g. +01:00 in winter and +02:00 in summer. A Utc
             // kind is converted first; an Unspecified kind is read as time in that zone.
             return info.GetUtcOffset(dt);
@@ -376,7 +376,7 @@ namespace HOPE.Util
         {
             // Windows zone id, looked up on every call. Throws TimeZoneNotFoundException where it
             // is not registered.
-            return TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time");
+            return TimeZoneInfo.FindSystemTimeZoneById(TimeConverter.SETTimeZoneId);
         }
 
         public static DateTime UTCToLocal(DateTime utc)
